@@ -462,7 +462,7 @@ namespace ValneTro
             Label W1distanceLabel_i,
             Label W2distanceLabel_i)
         {
-            return getSingleEcho(parentForm_i, chartW1_i, chartW2_i, s32Addr_i, s32packets_i,
+            return getSingleEchoWithoutPaket(parentForm_i, chartW1_i, chartW2_i, s32Addr_i, s32packets_i,
                 W1distanceLabel_i, W2distanceLabel_i, true);
         }
         /// <summary>
@@ -476,10 +476,10 @@ namespace ValneTro
             Label W1distanceLabel_i,
             Label W2distanceLabel_i)
         {
-            return getSingleEcho(parentForm_i, chartW1_i, chartW2_i, s32Addr_i, s32packets_i,
+            return getSingleEchoWithoutPaket(parentForm_i, chartW1_i, chartW2_i, s32Addr_i, s32packets_i,
                 W1distanceLabel_i, W2distanceLabel_i, false);
         }
-        int getSingleEcho(Form parentForm_i,
+        int getSingleEchoWithoutPaket(Form parentForm_i,
             Chart chartW1_i,
             Chart chartW2_i,
             int s32Addr_i,

@@ -610,7 +610,7 @@ namespace ValneTro
                         // added on its own line.
                         if ((tempIntArray_a[1] & j) == j)
                         {
-                            tempString += ((Communication.StatusStrings)j).ToString() + "\n";
+                            tempString += ((StatusStrings)j).ToString() + "\n";
                         }
                         j = j << 1;
                     }
@@ -622,7 +622,7 @@ namespace ValneTro
                     {
                         if ((tempIntArray_a[1] & j) == j)
                         {
-                            tempString += ((Communication.ErrorStrings)j).ToString() + "\n";
+                            tempString += ((ErrorStrings)j).ToString() + "\n";
                         }
                         j = j << 1;
                     }

@@ -137,6 +137,15 @@ namespace ValneTro
         }
 
         /// <summary>
+        /// Overload without a caption: the dialog is titled with the word "Fehler" of the given
+        /// language (textIndex.Fehler).
+        /// </summary>
+        public static void ShowError(int language, int additionalMessage_i, int ErrorMessage_i, Form parentForm_i)
+        {
+            ShowError(language, additionalMessage_i, ErrorMessage_i, parentForm_i, mainForm.textArray[language, (int)mainForm.textIndex.Fehler]);
+        }
+
+        /// <summary>
         /// Overload taking free text. The error text comes first and the string after it, and the
         /// dialog height is not increased.
         /// </summary>

@@ -300,7 +300,7 @@ public class Password : System.Windows.Forms.Form
     /// NoOptimization keeps the JIT from optimizing this method.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoOptimization)]
-    private byte[] hos(string output)
+    internal static byte[] hos(string output)
     {
         string s = output;
         System.Random rand = new System.Random();

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Threading;
 
-using CommunicationLib;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Drawing;

@@ -10,6 +10,7 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
+using Cursor = System.Windows.Forms.Cursor;
 
 using System.Management;   // for getSerialPortNames()
 

@@ -6,6 +6,7 @@ using System.IO.Ports;
 using System.Management;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
+using Cursor = System.Windows.Forms.Cursor;
 
 namespace ValneTro
 {

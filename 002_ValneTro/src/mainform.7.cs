@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Resources;
 using ValneTro.Properties;
-using ValneTro.International_Text_Resources;
 using System.Management;
 
 namespace ValneTro

@@ -1,0 +1,218 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace ValneTro
+{
+    /// <summary>
+    /// RichTextBox whose vertical position can be read and set, so that several boxes can be
+    /// scrolled in step (NumericForm, Parameter_Form2). Positions are pixels from the top of the
+    /// text to the first visible line. Only managed API is used (no window messages), so the box
+    /// also works under Mono: a position is reached by moving the caret and ScrollToCaret, which
+    /// moves the caret of the box as a side effect.
+    /// </summary>
+    public class CustomRichTextBox : RichTextBox
+    {
+        /// <summary>
+        /// True while a TextChanged handler runs. Text changes made by that handler (Parameter_Form2
+        /// rebuilds the box in its own TextChanged handler) then raise no nested TextChanged.
+        /// </summary>
+        private bool bInTextChanged_g = false;
+
+        /// <summary>
+        /// True while ScrollTo passes through the end of the text on its way to the target line, so
+        /// that this intermediate position raises no VScroll.
+        /// </summary>
+        private bool bSuppressVScroll_g = false;
+
+        /// <summary>
+        /// Horizontal scroll position in pixels. Setting it scrolls the first visible line so that
+        /// the character at that distance from the line start comes into view.
+        /// </summary>
+        public int HorizontalPosition
+        {
+            get
+            {
+                return getScrollPos().X;
+            }
+            set
+            {
+                scrollToDocumentPoint(value, getScrollPos().Y);
+            }
+        }
+
+        /// <summary>
+        /// Vertical scroll position in pixels; the same value as getScrollPos().Y.
+        /// </summary>
+        public int VerticalPosition
+        {
+            get
+            {
+                return getScrollPos().Y;
+            }
+            set
+            {
+                ScrollTo(value);
+            }
+        }
+
+        /// <summary>
+        /// Scrolls so that the line at pixel position y of the text (as returned by getScrollPos)
+        /// becomes the first visible line. Near the end of the text the box stops where the last
+        /// line is visible.
+        /// </summary>
+        public void ScrollTo(int y)
+        {
+            scrollToDocumentPoint(0, y);
+        }
+
+        /// <summary>
+        /// Returns the scroll position: Y = distance in pixels from the top of the text to the top
+        /// of the first visible line, X = how far the text is scrolled to the left.
+        /// </summary>
+        public Point getScrollPos()
+        {
+            Point pointReturn_l = new Point(0, 0);
+            if (IsHandleCreated && TextLength > 0)
+            {
+                int s32TopLine_l = getFirstVisibleLine();
+                int s32TopChar_l = GetFirstCharIndexFromLine(s32TopLine_l);
+                if (s32TopChar_l >= 0)
+                {
+                    Point pointTop_l = GetPositionFromCharIndex(s32TopChar_l);
+                    pointReturn_l.Y = pointTop_l.Y - GetPositionFromCharIndex(0).Y;
+                    // A line start that lies left of the client area shows how far the text is
+                    // scrolled horizontally.
+                    pointReturn_l.X = Math.Max(0, -pointTop_l.X);
+                }
+            }
+            return pointReturn_l;
+        }
+
+        /// <summary>
+        /// Appends text at the end and formats it bold or regular. startIndex is where the
+        /// appended text starts (the caller counts each line break as one character, like the
+        /// box); the formatting runs from there to the end. The caret is left at the end.
+        /// </summary>
+        public void OnAppend(string text, bool bold, int startIndex)
+        {
+            AppendText(text);
+
+            int s32Start_l = Math.Max(0, Math.Min(startIndex, TextLength));
+            Select(s32Start_l, TextLength - s32Start_l);
+            Font fontBase_l = SelectionFont ?? Font;
+            SelectionFont = new Font(fontBase_l, bold ? (fontBase_l.Style | FontStyle.Bold) : (fontBase_l.Style & ~FontStyle.Bold));
+            Select(TextLength, 0);
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            if (bInTextChanged_g)
+            {
+                return;
+            }
+            bInTextChanged_g = true;
+            try
+            {
+                base.OnTextChanged(e);
+            }
+            finally
+            {
+                bInTextChanged_g = false;
+            }
+        }
+
+        protected override void OnVScroll(EventArgs e)
+        {
+            if (!bSuppressVScroll_g)
+            {
+                base.OnVScroll(e);
+            }
+        }
+
+        /// <summary>
+        /// Index of the line shown at the top of the client area.
+        /// </summary>
+        private int getFirstVisibleLine()
+        {
+            int s32Char_l = GetCharIndexFromPosition(new Point(1, 1));
+            return Math.Max(0, GetLineFromCharIndex(s32Char_l));
+        }
+
+        /// <summary>
+        /// Pixel distance of the top of a line from the top of the text.
+        /// </summary>
+        private int getLineTop(int s32Line_i)
+        {
+            return GetPositionFromCharIndex(GetFirstCharIndexFromLine(s32Line_i)).Y - GetPositionFromCharIndex(0).Y;
+        }
+
+        /// <summary>
+        /// Makes the line containing pixel y of the text the first visible line and brings the
+        /// character at pixel x of that line into view.
+        /// </summary>
+        private void scrollToDocumentPoint(int x, int y)
+        {
+            if (!IsHandleCreated || TextLength == 0)
+            {
+                return;
+            }
+
+            int s32LineCount_l = GetLineFromCharIndex(TextLength) + 1;
+
+            // Binary search for the last line whose top is not below y; line tops grow with the
+            // line number.
+            int s32Low_l = 0;
+            int s32High_l = s32LineCount_l - 1;
+            while (s32Low_l < s32High_l)
+            {
+                int s32Mid_l = (s32Low_l + s32High_l + 1) / 2;
+                if (getLineTop(s32Mid_l) <= y)
+                {
+                    s32Low_l = s32Mid_l;
+                }
+                else
+                {
+                    s32High_l = s32Mid_l - 1;
+                }
+            }
+            int s32TargetLine_l = s32Low_l;
+
+            int s32TargetChar_l = GetFirstCharIndexFromLine(s32TargetLine_l);
+            if (s32TargetChar_l < 0)
+            {
+                return;
+            }
+            if (x > 0)
+            {
+                // Walk along the line until the character at distance x from the line start.
+                int s32LineStartX_l = GetPositionFromCharIndex(s32TargetChar_l).X;
+                int s32LineEnd_l = (s32TargetLine_l + 1 < s32LineCount_l) ? GetFirstCharIndexFromLine(s32TargetLine_l + 1) - 1 : TextLength;
+                while (s32TargetChar_l < s32LineEnd_l && GetPositionFromCharIndex(s32TargetChar_l).X - s32LineStartX_l < x)
+                {
+                    s32TargetChar_l++;
+                }
+            }
+
+            if (getFirstVisibleLine() == s32TargetLine_l && x == 0 && getScrollPos().X == 0)
+            {
+                return;
+            }
+
+            // Scrolling up to the caret puts the caret line at the top, so the caret first goes to
+            // the end of the text and then back to the target line.
+            bSuppressVScroll_g = true;
+            try
+            {
+                Select(TextLength, 0);
+                ScrollToCaret();
+            }
+            finally
+            {
+                bSuppressVScroll_g = false;
+            }
+            Select(s32TargetChar_l, 0);
+            ScrollToCaret();
+        }
+    }
+}
