@@ -1,6 +1,6 @@
 #!/bin/bash
 # Builds everything (SetupNet, ValneTro, the stand-ins in stubs/, the tests) and runs the tests
-# under Mono inside Xvfb. Prints "N passed, N failed" at the end; exits non-zero on any failure.
+# under Mono inside Xvfb (arguments go to the xunit runner, e.g. -class ValneTro.Tests.LoginTests). Prints "N passed, N failed" at the end; exits non-zero on any failure.
 set -euo pipefail
 cd "$(dirname "$0")"
 make -s -C stubs/native
@@ -8,8 +8,9 @@ dotnet build tests/ValneTro.Tests/ValneTro.Tests.csproj -c Release -nologo -v q
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 results="$(mktemp -d)/results.xml"
 status=0
-xvfb-run -a -s "-screen 0 1600x1200x24" mono "$runner" tests/ValneTro.Tests/bin/Release/net48/ValneTro.Tests.dll \
-    -parallel none -noshadow -xml "$results" || status=$?
+# One test run at a time on this machine: the tests share /dev/ttyUSB0 and the settings file.
+LANG=de_DE.UTF-8 flock /tmp/valnetro-tests.lock xvfb-run -a -s "-screen 0 1600x1200x24" env LD_PRELOAD="$PWD/stubs/native/libmodemlines.so" MONO_IOMAP=all mono "$runner" tests/ValneTro.Tests/bin/Release/net48/ValneTro.Tests.dll \
+    -parallel none -noshadow -xml "$results" "$@" || status=$?
 total=$(grep -o 'total="[0-9]*"' "$results" | head -1 | tr -dc 0-9)
 failed=$(grep -o 'failed="[0-9]*"' "$results" | head -1 | tr -dc 0-9)
 errors=$(grep -o 'errors="[0-9]*"' "$results" | head -1 | tr -dc 0-9)

@@ -26,6 +26,17 @@ namespace ValneTro
         private bool bSuppressVScroll_g = false;
 
         /// <summary>
+        /// Vertical position requested before the window of the box existed (-1 = none); it is
+        /// applied once the handle has been created.
+        /// </summary>
+        private int s32PendingScrollY_g = -1;
+
+        /// <summary>
+        /// Number of VScroll events raised, so ScrollTo can tell whether its final step raised one.
+        /// </summary>
+        private int s32VScrollCount_g = 0;
+
+        /// <summary>
         /// Horizontal scroll position in pixels. Setting it scrolls the first visible line so that
         /// the character at that distance from the line start comes into view.
         /// </summary>
@@ -122,10 +133,23 @@ namespace ValneTro
             }
         }
 
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (s32PendingScrollY_g >= 0)
+            {
+                int s32Y_l = s32PendingScrollY_g;
+                s32PendingScrollY_g = -1;
+                // Applied after the pending messages, when the box has its final layout.
+                BeginInvoke(new MethodInvoker(delegate { ScrollTo(s32Y_l); }));
+            }
+        }
+
         protected override void OnVScroll(EventArgs e)
         {
             if (!bSuppressVScroll_g)
             {
+                s32VScrollCount_g++;
                 base.OnVScroll(e);
             }
         }
@@ -153,7 +177,13 @@ namespace ValneTro
         /// </summary>
         private void scrollToDocumentPoint(int x, int y)
         {
-            if (!IsHandleCreated || TextLength == 0)
+            if (!IsHandleCreated)
+            {
+                // The box is not shown yet (e.g. ScrollTo(0) in a constructor after filling it).
+                s32PendingScrollY_g = y;
+                return;
+            }
+            if (TextLength == 0)
             {
                 return;
             }
@@ -201,6 +231,8 @@ namespace ValneTro
 
             // Scrolling up to the caret puts the caret line at the top, so the caret first goes to
             // the end of the text and then back to the target line.
+            int s32OldY_l = getScrollPos().Y;
+            int s32OldCount_l = s32VScrollCount_g;
             bSuppressVScroll_g = true;
             try
             {
@@ -213,6 +245,13 @@ namespace ValneTro
             }
             Select(s32TargetChar_l, 0);
             ScrollToCaret();
+
+            // When the target lies at the end, the last step does not scroll any more; the change
+            // made by the suppressed first step is then reported here.
+            if (s32VScrollCount_g == s32OldCount_l && getScrollPos().Y != s32OldY_l)
+            {
+                OnVScroll(EventArgs.Empty);
+            }
         }
     }
 }

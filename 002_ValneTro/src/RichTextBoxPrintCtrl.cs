@@ -195,23 +195,14 @@ namespace ValneTro
 
         /// <summary>
         /// Splits the characters from s32Start_i to s32End_i into runs of equal font and colour.
-        /// A line with uniform formatting is read with one selection, otherwise character by
-        /// character.
+        /// The formatting is read character by character, because for a mixed selection Mono
+        /// reports the font of its first character instead of null.
         /// </summary>
         private List<TextRun> getRuns(RichTextBox rtbCopy_i, string sText_i, int s32Start_i, int s32End_i)
         {
             List<TextRun> runs_l = new List<TextRun>();
             if (s32End_i <= s32Start_i)
             {
-                return runs_l;
-            }
-
-            rtbCopy_i.Select(s32Start_i, s32End_i - s32Start_i);
-            Font fontAll_l = rtbCopy_i.SelectionFont;
-            if (fontAll_l != null && isUniformColor(rtbCopy_i, s32Start_i, s32End_i))
-            {
-                rtbCopy_i.Select(s32Start_i, 1);
-                runs_l.Add(new TextRun { s32Start = s32Start_i, sText = sText_i.Substring(s32Start_i, s32End_i - s32Start_i), font = fontAll_l, color = rtbCopy_i.SelectionColor });
                 return runs_l;
             }
 
@@ -223,26 +214,17 @@ namespace ValneTro
                 Color color_l = rtbCopy_i.SelectionColor;
                 if (current_l == null || !current_l.font.Equals(font_l) || current_l.color != color_l)
                 {
-                    current_l = new TextRun { s32Start = i, sText = "", font = font_l, color = color_l };
+                    current_l = new TextRun { s32Start = i, font = font_l, color = color_l };
                     runs_l.Add(current_l);
                 }
-                current_l.sText += sText_i[i];
+            }
+            // Each run's text reaches up to the start of the next run.
+            for (int i = 0; i < runs_l.Count; i++)
+            {
+                int s32RunEnd_l = (i + 1 < runs_l.Count) ? runs_l[i + 1].s32Start : s32End_i;
+                runs_l[i].sText = sText_i.Substring(runs_l[i].s32Start, s32RunEnd_l - runs_l[i].s32Start);
             }
             return runs_l;
-        }
-
-        /// <summary>
-        /// True when the first and the last character of the range and the range as a whole report
-        /// the same colour.
-        /// </summary>
-        private bool isUniformColor(RichTextBox rtbCopy_i, int s32Start_i, int s32End_i)
-        {
-            Color colorAll_l = rtbCopy_i.SelectionColor;
-            rtbCopy_i.Select(s32Start_i, 1);
-            Color colorFirst_l = rtbCopy_i.SelectionColor;
-            rtbCopy_i.Select(s32End_i - 1, 1);
-            Color colorLast_l = rtbCopy_i.SelectionColor;
-            return colorAll_l.ToArgb() == colorFirst_l.ToArgb() && colorFirst_l.ToArgb() == colorLast_l.ToArgb() && !colorAll_l.IsEmpty;
         }
 
         /// <summary>

@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ValneTro.Tests")]
+
 namespace ValneTro
 {
     static class Program
