@@ -100,6 +100,23 @@ namespace ValneTro.Tests
             Ui.Pump(300);
         }
 
+        /// <summary>
+        /// Level 3 has no password (none in the sources reaches it): the test logs in at level 2
+        /// and then raises the Security object's level itself, behind the password check, before
+        /// the program redraws the screen for the level as after a login.
+        /// </summary>
+        internal void LogInLevel3()
+        {
+            LogIn(2, "Ebene2Std");
+            Ui.Run(() =>
+            {
+                object security = Priv.Get<object>(Priv.Get<object>(Form, "myCommunication_g"), "mySecurity_g");
+                Priv.Set(security, "s32SecurityLevel_g", 3);
+                Priv.Call(Form, "changeGraphicsBySecurityLevel");
+            });
+            Ui.Pump(200);
+        }
+
         internal int Level
         {
             get { return Get<int>("globalLevel_g"); }
