@@ -8,8 +8,8 @@ dotnet build tests/ValneTro.Tests/ValneTro.Tests.csproj -c Release -nologo -v q
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 results="$(mktemp -d)/results.xml"
 status=0
-# One test run at a time on this machine: the tests share /dev/ttyUSB0 and the settings file.
-LANG=de_DE.UTF-8 flock /tmp/valnetro-tests.lock xvfb-run -a -s "-screen 0 1600x1200x24" env LD_PRELOAD="$PWD/stubs/native/libmodemlines.so" MONO_IOMAP=all mono "$runner" tests/ValneTro.Tests/bin/Release/net48/ValneTro.Tests.dll \
+# Each run has its own /dev (tests/privatedev.sh) and its own settings folder, so runs don't meet.
+LANG=de_DE.UTF-8 XDG_DATA_HOME="$(mktemp -d)" tests/privatedev.sh xvfb-run -a -s "-screen 0 1600x1200x24" env LD_PRELOAD="$PWD/stubs/native/libmodemlines.so" MONO_IOMAP=all mono "$runner" tests/ValneTro.Tests/bin/Release/net48/ValneTro.Tests.dll \
     -parallel none -noshadow -xml "$results" "$@" || status=$?
 total=$(grep -o 'total="[0-9]*"' "$results" | head -1 | tr -dc 0-9)
 failed=$(grep -o 'failed="[0-9]*"' "$results" | head -1 | tr -dc 0-9)
