@@ -7,9 +7,12 @@
  * Environment.TickCount. Mono's TickCount is the monotonic clock in milliseconds, so the stand-in
  * answers "monotonic now minus the X server's idle time" (XScreenSaverQueryInfo, libXss).
  * Without an X display or the MIT-SCREEN-SAVER extension the idle time is taken as 0.
+ * For tests: the environment variable VALNETRO_IDLE_OFFSET_MS (milliseconds, read at each call)
+ * is added to the idle time, so the five-minute log-off can be tested without waiting.
  */
 #include <pthread.h>
 #include <stdint.h>
+#include <stdlib.h>
 #include <time.h>
 #include <X11/Xlib.h>
 #include <X11/extensions/scrnsaver.h>
@@ -76,6 +79,7 @@ int GetLastInputInfo(LASTINPUTINFO *plii)
     {
         return 0;
     }
-    plii->dwTime = monotonic_ms() - (uint32_t)x_idle_ms();
+    const char *offset = getenv("VALNETRO_IDLE_OFFSET_MS");
+    plii->dwTime = monotonic_ms() - (uint32_t)x_idle_ms() - (offset != NULL ? (uint32_t)strtoul(offset, NULL, 10) : 0u);
     return 1;
 }
