@@ -8,9 +8,9 @@ using Xunit;
 namespace ValneTro.Tests
 {
     /// <summary>
-    /// Jobs of the An-/Abmelden tab and the program's life cycle (JOBS.md 3-10, 46, 47): exit,
+    /// Jobs of the An-/Abmelden tab and the program's life cycle (JOBS.md 3-10, 46): exit,
     /// automatic log-off, access mode, log-in, forced password change, reset to delivery state,
-    /// "weiter", log-off, info dialog and website.
+    /// "weiter", log-off and the info dialog.
     /// </summary>
     public class LoginTabTests
     {
