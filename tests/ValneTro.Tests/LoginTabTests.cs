@@ -14,20 +14,6 @@ namespace ValneTro.Tests
     /// </summary>
     public class LoginTabTests
     {
-        /// <summary>
-        /// Each test starts as after a mouse move: the X server's idle time, which the automatic
-        /// log-off reads, begins again at 0 (tests send no real input, so it would pass 5 minutes
-        /// within a long run).
-        /// </summary>
-        public LoginTabTests()
-        {
-            Ui.Run(() =>
-            {
-                Cursor.Position = new Point(5, 5);
-                Cursor.Position = new Point(6, 6);
-            });
-        }
-
         private static string E(int n)
         {
             return mainForm.sErrorMessages[0, n];

@@ -20,6 +20,10 @@ namespace ValneTro.Tests
             DialogWatcher.Reset();
             Form = Ui.Run(() =>
             {
+                // As after a mouse move: the X server's idle time, which the automatic log-off
+                // reads, starts again at 0 (tests send no real input).
+                Cursor.Position = new System.Drawing.Point(5, 5);
+                Cursor.Position = new System.Drawing.Point(6, 6);
                 Properties.Settings.Default.language = language;
                 var form = new mainForm();
                 form.Show();
