@@ -237,8 +237,8 @@ namespace ValneTro
         {
             
             // Sets up the base array for the parameters collected from the form fields, the
-            // fingerprint and the timestamp.
-            int[] saveParameters = s32StandardParameters_a;  // Standardparameter einschreiben, egal was in den Feldern steht: backup
+            // fingerprint and the timestamp: a copy, so the standard parameters stay unchanged.
+            int[] saveParameters = (int[])s32StandardParameters_a.Clone();  // Standardparameter einschreiben, egal was in den Feldern steht: backup
 
 
             int errorCode = GetParametersFromUIAndSetFingerprintAndTimestamp(ref saveParameters);
