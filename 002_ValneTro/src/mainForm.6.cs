@@ -926,10 +926,10 @@ namespace ValneTro
         }
 
         /// <summary>
-        /// Set from the interference suppression level when parameters are loaded; until then it is
-        /// 0, so all converted times show "= 0 s".
+        /// Set from the interference suppression level when parameters are loaded; until then (and
+        /// offline) the cycle without interference suppression.
         /// </summary>
-        private double measurementCycleDurationInSeconds_g;
+        private double measurementCycleDurationInSeconds_g = measurementCycleDurationStandard_g;
         private const double measurementCycleDurationStandard_g = 0.033;
         private const double measurementCycleDurationMutInterferenceSuppressionMedium_g = 0.044;
         private const double measurementCycleDurationMutInterferenceSuppressionHigh_g = 0.050;

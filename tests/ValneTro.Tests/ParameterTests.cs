@@ -63,6 +63,8 @@ namespace ValneTro.Tests
                 Assert.Equal("cm", Text(app, "StandardWEinsSP1UnitLabel"));
                 app.Check("StandardWZweiBetriebsartBereichNurHauptachseButton");
                 Assert.Equal(Txt(mainForm.textIndex.Schutzfeld250), Text(app, "StandardWZweiSP1RangeLabel"));
+                app.SetText("StandardWiederAnlaufTextbox", "30");
+                Assert.Equal("≈ 1 s", Text(app, "StandardAutomWiederanlaufSekundenTextfeld"));
                 bool handled = Ui.Run(() =>
                 {
                     Control box = Priv.Ctl(app.Form, "StandardWiederAnlaufTextbox");
@@ -232,7 +234,7 @@ namespace ValneTro.Tests
         [InlineData("ExpertenWEinsVerstaerkungEingabefeld", "11", 42)]
         [InlineData("ExpertenWEinsEchoverbreiterungEingabefeld", "151", 45)]
         [InlineData("ExpertenWEinsMehrfachscanEingabefeld", "21", 47)]
-        [InlineData("ExpertenWZweiMehrfachscanEingabefeld", "101", 60)]
+        [InlineData("ExpertenWZweiMehrfachscanEingabefeld", "2", 60)]
         [InlineData("ExpertenWEinsWZweiTempKompensationEingabefeld", "51", 66)]
         public void SavingAnImplausibleValueShowsItsErrorAndWritesNoFile(string field, string text, int code)
         {
@@ -255,7 +257,7 @@ namespace ValneTro.Tests
         [InlineData("StandardWiederAnlaufTextbox", "0", 8, 254)]
         [InlineData("StandardWiederAnlaufTextbox", "250", 8, 250)]
         [InlineData("ExpertenWEinsHystereseEingabefeld", "0", 18, 129)]
-        [InlineData("ExpertenWZweiMehrfachscanEingabefeld", "100", 40, 100)]
+        [InlineData("ExpertenWEinsMehrfachscanEingabefeld", "20", 24, 20)]
         [InlineData("ExpertenWEinsWZweiTempKompensationEingabefeld", "-30", 49, 2)]
         [InlineData("ExpertenWEinsWZweiTempKompensationEingabefeld", "50", 49, 82)]
         public void SavingABoundaryValueStoresItsDeviceCode(string field, string text, int index, int stored)
