@@ -44,7 +44,8 @@ namespace ValneTro.Tests
                 DialogWatcher.Type(f, "PWOldTextBox", oldPw);
                 DialogWatcher.Type(f, "PWNewTextBox", newPw);
                 DialogWatcher.Type(f, "PWNew2ndTextBox", newPw);
-                Priv.Get<Button>(f, "OK_Button").PerformClick();
+                Button ok = Priv.Get<Button>(f, "OK_Button");
+                (ok.Enabled ? ok : Priv.Get<Button>(f, "AbortButton")).PerformClick();
             });
             app.Click(menu);
         }
@@ -107,6 +108,7 @@ namespace ValneTro.Tests
                     string cm = app.Get<TextBox>("StandardWEinsSP1Eingabefeld").Text;
                     Assert.Equal("cm (" + Math.Round(int.Parse(cm) / 2.54, 2) + "\")", app.Get<Label>("StandardWEinsSP1UnitLabel").Text);
                     Assert.Equal(T(1, mainForm.textIndex.Warnfeld250MitZoll), app.Get<Label>("StandardWEinsSP2RangeLabel").Text);
+                    Assert.Equal(T(1, mainForm.textIndex.Konstant18GradMitFahrenheit), app.Get<RadioButton>("ExpertenWEinsWZweiTempKompKonst18_RadioButton").Text);
                     Assert.True(Settings.Default.displayInchAndFahrenheit);
                     app.Click("DisplayInchAndFahrenheitToolStripMenuItem");
                     Assert.Equal("cm", app.Get<Label>("StandardWEinsSP1UnitLabel").Text);
@@ -126,7 +128,6 @@ namespace ValneTro.Tests
             {
                 app.LogIn(2, "Ebene2Std");
                 DialogWatcher.Take();
-                Answer("GarririxMessageBox", "OK_Button");
                 ChangePassword("passwortAendernToolStripMenuItem", app, App.Pw2, "Delta987");
                 Assert.Contains(DialogWatcher.Take(), s => s.Contains(mainForm.getErrorMessage(0, 22)));
                 Assert.Equal(2, Count(device, "order 22"));
@@ -135,16 +136,20 @@ namespace ValneTro.Tests
             }
         }
 
-        [Fact]
-        public void WrongOldPasswordIsRefusedAndNothingIsWritten()
+        [Theory]
+        [InlineData("Wrong999", "Delta987", Error.WRONG_PASSWORD_LVL1_C)]
+        [InlineData(App.Pw1, "Ebene2Std", Error.PASSWORD_NOT_ALLOWED_C)]
+        [InlineData(App.Pw1, "aaab", -1)]
+        public void BadPasswordChangeIsRefusedAndNothingIsWritten(string oldPw, string newPw, int message)
         {
             using (var device = new Device())
             using (var app = new App())
             {
                 app.LogIn(1, "Ebene1Std");
                 DialogWatcher.Take();
-                ChangePassword("passwortAendernToolStripMenuItem", app, "Wrong999", "Delta987");
-                Assert.Contains(DialogWatcher.Take(), s => s.Contains(mainForm.getErrorMessage(0, Error.WRONG_PASSWORD_LVL1_C)));
+                ChangePassword("passwortAendernToolStripMenuItem", app, oldPw, newPw);
+                var seen = DialogWatcher.Take().Where(s => s.StartsWith("GarririxMessageBox"));
+                Assert.Equal(message < 0 ? new string[0] : new[] { mainForm.getErrorMessage(0, message) }, seen.Select(s => s.Substring(s.IndexOf(" | ") + 3)));
                 Assert.Equal(1, Count(device, "order 20"));
             }
         }
@@ -178,10 +183,12 @@ namespace ValneTro.Tests
                 app.SetText("StandardWEinsSP1Eingabefeld", "90");
                 app.Click("StandardParameterSchreibenButton");
                 DialogWatcher.Take();
+                Assert.Equal(1, Count(device, "order 3 SET_PARAMETERS addr 223"));
                 Answer("GarririxDecision", "YesButton");
                 app.Click("angeschlossenesGerätToolStripMenuItem1");
                 Assert.Contains(DialogWatcher.Take(), s => s.Contains(mainForm.getSuccessMessage(0, Success.PARAMETERRESET_SUCCESSFUL_C)));
-                Assert.Contains("order 3 SET_PARAMETERS addr 223", device.Log);
+                Assert.Equal(2, Count(device, "order 3 SET_PARAMETERS addr 223"));
+                Assert.NotEqual("90", app.Get<TextBox>("StandardWEinsSP1Eingabefeld").Text);
                 int[] standard = app.Get<int[]>("s32StandardParameters_a");
                 int[] shown = app.Get<int[]>("s32ParametersOfCurrentDevice_ag");
                 Assert.Equal(standard.Take(54), shown.Take(54));
@@ -298,8 +305,10 @@ namespace ValneTro.Tests
             }
         }
 
-        [Fact]
-        public void FailedResetShowsTheResetErrorText()
+        [Theory]
+        [InlineData("ResetToolStripMenuItem1", false)]
+        [InlineData("statusLesenToolStripMenuItem", true)]
+        public void DeviceGoneShowsTheMenusFailureText(string menu, bool readError)
         {
             using (var app = new App())
             {
@@ -309,8 +318,37 @@ namespace ValneTro.Tests
                     Ui.Run(() => Priv.Call(Comm(app), "setRepetitionsOfUSBRequests", 1));
                 }
                 DialogWatcher.Take();
-                app.Click("ResetToolStripMenuItem1");
-                Assert.Contains(DialogWatcher.Take(), s => s.StartsWith("GarririxMessageBox") && s.Contains(mainForm.textArray[0, 5]));
+                app.Click(menu);
+                string text = readError ? mainForm.getErrorMessage(0, 89) : mainForm.textArray[0, 5];
+                Assert.Contains(DialogWatcher.Take(), s => s.StartsWith("GarririxMessageBox") && s.Contains(text));
+            }
+        }
+
+        [Theory]
+        [InlineData(1, "passwortAendernToolStripMenuItem", "spracheAendernToolStripMenuItem")]
+        [InlineData(2, "passwortAendernToolStripMenuItem", "spracheAendernToolStripMenuItem", "statusLesenToolStripMenuItem", "ResetToolStripMenuItem")]
+        public void ExtrasItemsFollowTheLevel(int level, params string[] usable)
+        {
+            using (var device = new Device())
+            using (var app = new App())
+            {
+                app.LogIn(level, level == 1 ? "Ebene1Std" : "Ebene2Std");
+                var items = new[] { "passwortAendernToolStripMenuItem", "spracheAendernToolStripMenuItem", "statusLesenToolStripMenuItem", "ResetToolStripMenuItem",
+                    "passwort1AendernToolStripMenuItem", "passwort2AendernToolStripMenuItem", "USBVerhaltenToolStripMenuItem", "ResetToolStripMenuItem1" };
+                Assert.Equal(usable, Ui.Run(() => items.Where(n => Priv.Item(app.Form, n).Enabled && Priv.Item(app.Form, n).Available).ToArray()));
+            }
+        }
+
+        [Theory]
+        [InlineData("0,128", false)]
+        [InlineData("128,0", true)]
+        public void LoginShowsTheErrorStatusOnlyForRealErrors(string codes, bool shown)
+        {
+            using (var device = new Device("--error", codes))
+            using (var app = new App())
+            {
+                app.LogIn(2, "Ebene2Std");
+                Assert.Equal(shown, DialogWatcher.Take().Any(s => s.StartsWith("GarririxErrorDecision")));
             }
         }
 
