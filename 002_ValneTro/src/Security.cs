@@ -254,6 +254,9 @@ namespace ValneTro
                 {
                     result_l.bHashCode_a = Password.hos(myChangePasswordWindow.sReturn);
                     result_l.s32Success = 0;
+                    // The caller writes this hash into the device's block; the copy read at login
+                    // follows it, so a second change in the same session checks the new password.
+                    Array.Copy(result_l.bHashCode_a, u8Block, u8Block.Length);
                 }
             }
             myChangePasswordWindow.Dispose();

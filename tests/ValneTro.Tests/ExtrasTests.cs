@@ -130,8 +130,11 @@ namespace ValneTro.Tests
                 DialogWatcher.Take();
                 ChangePassword("passwortAendernToolStripMenuItem", app, App.Pw2, "Delta987");
                 Assert.Contains(DialogWatcher.Take(), s => s.Contains(mainForm.getErrorMessage(0, 22)));
-                Assert.Equal(2, Count(device, "order 22"));
-                LogInAgain(app, 2, "Delta987");
+                // A second change in the same session takes the password just set as the old one.
+                ChangePassword("passwortAendernToolStripMenuItem", app, "Delta987", "Foxtrot65");
+                Assert.Contains(DialogWatcher.Take(), s => s.Contains(mainForm.getErrorMessage(0, 22)));
+                Assert.Equal(3, Count(device, "order 22"));
+                LogInAgain(app, 2, "Foxtrot65");
                 Assert.Equal(2, app.Level);
             }
         }
