@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
+using System.Text;
 using System.Windows.Forms;
 
 namespace ValneTro
@@ -19,6 +21,62 @@ namespace ValneTro
         /// Default distance of tab stops in page units (1/100 inch) when the paragraph sets none.
         /// </summary>
         private const float DEFAULT_TAB_WIDTH_C = 50F;
+
+        /// <summary>
+        /// Under Mono, libgdiplus draws text on a print page 100/72 too large, measured from the
+        /// top-left (MeasureString and shapes are right); Print scales the Graphics by 72/100 while
+        /// drawing text.
+        /// </summary>
+        private static readonly bool bMono_s = Type.GetType("Mono.Runtime") != null;
+
+        /// <summary>
+        /// The RTF of the box. Mono's setter turns raw non-ASCII characters into "?", so they are
+        /// handed on as RTF unicode escapes (\uN?), which Windows reads the same way. Mono's getter
+        /// writes every character above 127 as \' with its code in hex, which reads back only below
+        /// 256 ("≈" gives \'2248); under Mono those characters are written as \uN? instead.
+        /// </summary>
+        public new string Rtf
+        {
+            get
+            {
+                string sRtf_l = base.Rtf;
+                int s32Pos_l = 0;
+                foreach (char c in bMono_s ? Text : "")
+                {
+                    if (c > 127)
+                    {
+                        string sEscape_l = @"\'" + ((int)c).ToString("X2");
+                        s32Pos_l = sRtf_l.IndexOf(sEscape_l, s32Pos_l, StringComparison.Ordinal);
+                        if (s32Pos_l < 0)
+                        {
+                            break;
+                        }
+                        if (c > 255)
+                        {
+                            sRtf_l = sRtf_l.Remove(s32Pos_l, sEscape_l.Length).Insert(s32Pos_l, @"\u" + (short)c + "?");
+                        }
+                        s32Pos_l++;
+                    }
+                }
+                return sRtf_l;
+            }
+            set
+            {
+                StringBuilder sb_l = new StringBuilder();
+                foreach (char c in value ?? "")
+                {
+                    if (c > 127)
+                    {
+                        sb_l.Append(@"\u").Append((short)c).Append('?');
+                    }
+                    else
+                    {
+                        sb_l.Append(c);
+                    }
+                }
+                base.Rtf = sb_l.ToString();
+            }
+        }
 
         /// <summary>
         /// A piece of text drawn with one font and colour.
@@ -290,6 +348,11 @@ namespace ValneTro
                 fOffset_l = rectPage_i.Width - fLineWidth_l;
             }
 
+            GraphicsState state_l = g.Save();
+            if (bMono_s)
+            {
+                g.ScaleTransform(0.72F, 0.72F);
+            }
             foreach (TextRun piece_l in line_i)
             {
                 float fBaselineShift_l = fLineHeight_i - piece_l.font.GetHeight(g);
@@ -298,6 +361,7 @@ namespace ValneTro
                     g.DrawString(piece_l.sText, piece_l.font, brush_l, rectPage_i.Left + fOffset_l + piece_l.fX, fY_i + fBaselineShift_l, format_i);
                 }
             }
+            g.Restore(state_l);
         }
     }
 }

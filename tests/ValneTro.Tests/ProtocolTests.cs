@@ -66,9 +66,10 @@ namespace ValneTro.Tests
             {
                 app.LogIn(2, "Ebene2Std");
                 Generate(app, "Max Muster", "Presse 4", "Stab 30 mm");
-                RichTextBox box = app.Get<RichTextBox>("ProtokollRichTextBox");
+                var box = app.Get<RichTextBoxPrintCtrl>("ProtokollRichTextBox");
                 string rtf = Ui.Run(() => box.Rtf);
                 string text = Ui.Run(() => box.Text);
+                Assert.Contains("Wiederanlaufverzögerung", text);
 
                 DialogWatcher.Expect("DialogForm", f => FileDialog(f, sip, "Save"));
                 app.Click("ProtokollSpeichernUnterButton");
