@@ -210,7 +210,7 @@ namespace ValneTro
                     tempString = getBusConfig2();
                     if (tempString != null)
                     {
-                        tempUInt8Array = Encoding.ASCII.GetBytes(tempString);
+                        tempUInt8Array = Encoding.GetEncoding(28591).GetBytes(tempString);
                         tempIntArray = countDevices(tempUInt8Array);
                         if (tempIntArray != null)
                         {
