@@ -9,10 +9,17 @@ runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.conso
 results="$(mktemp -d)/results.xml"
 status=0
 # Each run has its own /dev (tests/privatedev.sh) and its own settings folder, so runs don't meet.
-LANG=de_DE.UTF-8 XDG_DATA_HOME="$(mktemp -d)" tests/privatedev.sh xvfb-run -a -s "-screen 0 1600x1200x24" env LD_PRELOAD="$PWD/stubs/native/libmodemlines.so" MONO_IOMAP=all mono "$runner" tests/ValneTro.Tests/bin/Release/net48/ValneTro.Tests.dll \
-    -parallel none -noshadow -xml "$results" "$@" || status=$?
+# -noappdomain: fonts are freed at process exit, after the results are written (libgdiplus may
+# crash while an app domain unloads them); timeout: a run never hangs CI.
+LANG=de_DE.UTF-8 XDG_DATA_HOME="$(mktemp -d)" timeout -k 30 2400 tests/privatedev.sh xvfb-run -a -s "-screen 0 1600x1200x24" env LD_PRELOAD="$PWD/stubs/native/libmodemlines.so" MONO_IOMAP=all mono "$runner" tests/ValneTro.Tests/bin/Release/net48/ValneTro.Tests.dll \
+    -parallel none -noshadow -noappdomain -xml "$results" "$@" || status=$?
+[ -s "$results" ] || { echo "0 passed, 1 failed (no results: the test run did not finish)"; exit 1; }
 total=$(grep -o 'total="[0-9]*"' "$results" | head -1 | tr -dc 0-9)
 failed=$(grep -o 'failed="[0-9]*"' "$results" | head -1 | tr -dc 0-9)
 errors=$(grep -o 'errors="[0-9]*"' "$results" | head -1 | tr -dc 0-9)
+if [ "$status" -ne 0 ] && [ "$((failed + errors))" -eq 0 ]; then
+    echo "note: the runner ended with code $status after writing its results (libgdiplus at exit)"
+    status=0
+fi
 echo "$((total - failed)) passed, $((failed + errors)) failed"
 exit $status

@@ -15,7 +15,7 @@ namespace ValneTro.Tests
 
         private static string FindRoot()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            string dir = Path.GetDirectoryName(typeof(Repo).Assembly.Location);
             while (dir != null && !Directory.Exists(Path.Combine(dir, "001_SetupNet")))
             {
                 dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
