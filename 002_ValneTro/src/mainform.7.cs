@@ -824,7 +824,9 @@ namespace ValneTro
                                                             e.Bounds.Top + ( e.Bounds.Height - stringLength.Height ) / 2 + 1 );
             }
 
-            tabControl1.SelectedIndex = s32TabIndexDiagnose;
+            // Mono invalidates the tab again on setting the same index, which repaints endlessly.
+            if( tabControl1.SelectedIndex != s32TabIndexDiagnose )
+                tabControl1.SelectedIndex = s32TabIndexDiagnose;
         }
 
         /// <summary>
@@ -849,7 +851,9 @@ namespace ValneTro
                                                             e.Bounds.Top + ( e.Bounds.Height - stringLength.Height ) / 2 + 1 );
             }
 
-            tabControl1.SelectedIndex = s32TabIndexFreigabe;
+            // Mono invalidates the tab again on setting the same index, which repaints endlessly.
+            if( tabControl1.SelectedIndex != s32TabIndexFreigabe )
+                tabControl1.SelectedIndex = s32TabIndexFreigabe;
         }
 
         private void tabControl1_Selecting( object sender, TabControlCancelEventArgs e )
