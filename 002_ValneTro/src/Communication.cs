@@ -638,10 +638,12 @@ namespace ValneTro
         {
 
             // CreateDirectory does nothing if the folder already exists. The writer opens in
-            // append mode, so a second run with the same timestamp adds to the same file.
-            Directory.CreateDirectory(@"C:\ValneTro_DebugOutput");
+            // append mode, so a second run with the same timestamp adds to the same file. The
+            // folder is taken from the file name, so both name the same place (also under Mono).
+            string sFileName_l = @"C:\ValneTro_DebugOutput\traceTemperatureValneTro_" + timeString + ".csv";
+            Directory.CreateDirectory(Path.GetDirectoryName(sFileName_l));
 
-            StreamWriter debugTextWriter = new StreamWriter(@"C:\ValneTro_DebugOutput\traceTemperatureValneTro_" + timeString + ".csv", true);
+            StreamWriter debugTextWriter = new StreamWriter(sFileName_l, true);
 
             return (debugTextWriter);
         }
