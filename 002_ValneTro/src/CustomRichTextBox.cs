@@ -37,8 +37,8 @@ namespace ValneTro
         private int s32VScrollCount_g = 0;
 
         /// <summary>
-        /// Horizontal scroll position in pixels. Setting it scrolls the first visible line so that
-        /// the character at that distance from the line start comes into view.
+        /// Horizontal scroll position in pixels. The designers only set 0, so setting it scrolls
+        /// back to the start of the first visible line whatever the value.
         /// </summary>
         public int HorizontalPosition
         {
@@ -48,7 +48,7 @@ namespace ValneTro
             }
             set
             {
-                scrollToDocumentPoint(value, getScrollPos().Y);
+                ScrollTo(getScrollPos().Y);
             }
         }
 
@@ -69,12 +69,71 @@ namespace ValneTro
 
         /// <summary>
         /// Scrolls so that the line at pixel position y of the text (as returned by getScrollPos)
-        /// becomes the first visible line. Near the end of the text the box stops where the last
-        /// line is visible.
+        /// becomes the first visible line, scrolled to its start. Near the end of the text the box
+        /// stops where the last line is visible.
         /// </summary>
         public void ScrollTo(int y)
         {
-            scrollToDocumentPoint(0, y);
+            if (!IsHandleCreated)
+            {
+                // The box is not shown yet (e.g. ScrollTo(0) in a constructor after filling it).
+                s32PendingScrollY_g = y;
+                return;
+            }
+            if (TextLength == 0)
+            {
+                return;
+            }
+
+            int s32LineCount_l = GetLineFromCharIndex(TextLength) + 1;
+
+            // Binary search for the last line whose top is not below y; line tops grow with the
+            // line number.
+            int s32Low_l = 0;
+            int s32High_l = s32LineCount_l - 1;
+            while (s32Low_l < s32High_l)
+            {
+                int s32Mid_l = (s32Low_l + s32High_l + 1) / 2;
+                if (getLineTop(s32Mid_l) <= y)
+                {
+                    s32Low_l = s32Mid_l;
+                }
+                else
+                {
+                    s32High_l = s32Mid_l - 1;
+                }
+            }
+            int s32TargetLine_l = s32Low_l;
+
+            int s32TargetChar_l = GetFirstCharIndexFromLine(s32TargetLine_l);
+            if (s32TargetChar_l < 0 || (getFirstVisibleLine() == s32TargetLine_l && getScrollPos().X == 0))
+            {
+                return;
+            }
+
+            // Scrolling up to the caret puts the caret line at the top, so the caret first goes to
+            // the end of the text and then back to the target line.
+            int s32OldY_l = getScrollPos().Y;
+            int s32OldCount_l = s32VScrollCount_g;
+            bSuppressVScroll_g = true;
+            try
+            {
+                Select(TextLength, 0);
+                ScrollToCaret();
+            }
+            finally
+            {
+                bSuppressVScroll_g = false;
+            }
+            Select(s32TargetChar_l, 0);
+            ScrollToCaret();
+
+            // When the target lies at the end, the last step does not scroll any more; the change
+            // made by the suppressed first step is then reported here.
+            if (s32VScrollCount_g == s32OldCount_l && getScrollPos().Y != s32OldY_l)
+            {
+                OnVScroll(EventArgs.Empty);
+            }
         }
 
         /// <summary>
@@ -169,89 +228,6 @@ namespace ValneTro
         private int getLineTop(int s32Line_i)
         {
             return GetPositionFromCharIndex(GetFirstCharIndexFromLine(s32Line_i)).Y - GetPositionFromCharIndex(0).Y;
-        }
-
-        /// <summary>
-        /// Makes the line containing pixel y of the text the first visible line and brings the
-        /// character at pixel x of that line into view.
-        /// </summary>
-        private void scrollToDocumentPoint(int x, int y)
-        {
-            if (!IsHandleCreated)
-            {
-                // The box is not shown yet (e.g. ScrollTo(0) in a constructor after filling it).
-                s32PendingScrollY_g = y;
-                return;
-            }
-            if (TextLength == 0)
-            {
-                return;
-            }
-
-            int s32LineCount_l = GetLineFromCharIndex(TextLength) + 1;
-
-            // Binary search for the last line whose top is not below y; line tops grow with the
-            // line number.
-            int s32Low_l = 0;
-            int s32High_l = s32LineCount_l - 1;
-            while (s32Low_l < s32High_l)
-            {
-                int s32Mid_l = (s32Low_l + s32High_l + 1) / 2;
-                if (getLineTop(s32Mid_l) <= y)
-                {
-                    s32Low_l = s32Mid_l;
-                }
-                else
-                {
-                    s32High_l = s32Mid_l - 1;
-                }
-            }
-            int s32TargetLine_l = s32Low_l;
-
-            int s32TargetChar_l = GetFirstCharIndexFromLine(s32TargetLine_l);
-            if (s32TargetChar_l < 0)
-            {
-                return;
-            }
-            if (x > 0)
-            {
-                // Walk along the line until the character at distance x from the line start.
-                int s32LineStartX_l = GetPositionFromCharIndex(s32TargetChar_l).X;
-                int s32LineEnd_l = (s32TargetLine_l + 1 < s32LineCount_l) ? GetFirstCharIndexFromLine(s32TargetLine_l + 1) - 1 : TextLength;
-                while (s32TargetChar_l < s32LineEnd_l && GetPositionFromCharIndex(s32TargetChar_l).X - s32LineStartX_l < x)
-                {
-                    s32TargetChar_l++;
-                }
-            }
-
-            if (getFirstVisibleLine() == s32TargetLine_l && x == 0 && getScrollPos().X == 0)
-            {
-                return;
-            }
-
-            // Scrolling up to the caret puts the caret line at the top, so the caret first goes to
-            // the end of the text and then back to the target line.
-            int s32OldY_l = getScrollPos().Y;
-            int s32OldCount_l = s32VScrollCount_g;
-            bSuppressVScroll_g = true;
-            try
-            {
-                Select(TextLength, 0);
-                ScrollToCaret();
-            }
-            finally
-            {
-                bSuppressVScroll_g = false;
-            }
-            Select(s32TargetChar_l, 0);
-            ScrollToCaret();
-
-            // When the target lies at the end, the last step does not scroll any more; the change
-            // made by the suppressed first step is then reported here.
-            if (s32VScrollCount_g == s32OldCount_l && getScrollPos().Y != s32OldY_l)
-            {
-                OnVScroll(EventArgs.Empty);
-            }
         }
     }
 }

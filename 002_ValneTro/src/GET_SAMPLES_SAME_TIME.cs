@@ -44,7 +44,6 @@ namespace ValneTro
         /// </summary>
         public getDifferencesForm myGetDifferencesForm = null;
 
-        private readonly mainForm myParentForm_g;
         private readonly Communication myCommunication_g;
 
         /// <summary>
@@ -80,13 +79,9 @@ namespace ValneTro
 
         public GET_SAMPLES_SAME_TIME(mainForm parent, Communication comm)
         {
-            myParentForm_g = parent;
             myCommunication_g = comm;
             InitializeComponent();
-            if (myParentForm_g != null)
-            {
-                this.Icon = myParentForm_g.Icon;
-            }
+            this.Icon = parent.Icon;
             enableNavigation(false);
         }
 
@@ -473,7 +468,7 @@ namespace ValneTro
         /// </summary>
         private void stepDataSet(long s64Delta_i)
         {
-            if (bRecording_g || CurrentOpenedFile_g == null || longDataSetCount_g <= 0)
+            if (CurrentOpenedFile_g == null || longDataSetCount_g <= 0)
             {
                 return;
             }
@@ -584,10 +579,7 @@ namespace ValneTro
 
         private void numericButton_Click(object sender, EventArgs e)
         {
-            if (CurrentOpenedFile_g == null || longDataSetCount_g <= 0)
-            {
-                return;
-            }
+            // Enabled only while a recording with data sets is open (enableNavigation).
             if (myNumericForm == null)
             {
                 long longCurrent_l;
@@ -603,10 +595,6 @@ namespace ValneTro
 
         private void differencesButton_Click(object sender, EventArgs e)
         {
-            if (CurrentOpenedFile_g == null || longDataSetCount_g <= 0)
-            {
-                return;
-            }
             if (myGetDifferencesForm == null)
             {
                 myGetDifferencesForm = new getDifferencesForm(CurrentOpenedFile_g, this);

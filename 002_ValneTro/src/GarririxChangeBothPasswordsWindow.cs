@@ -537,7 +537,7 @@ namespace ValneTro
         /// the string. Example: "aabbcd" counts the second a, second b, c and d, giving 4 and true;
         /// "aaab" gives 2 and false. An empty string never enters the loop and returns false.
         /// </summary>
-        private Boolean fourDifferentSigns(string StringToCheck_i)
+        internal static Boolean fourDifferentSigns(string StringToCheck_i)
         {
             Boolean returnValue = false;
             int numberOfDifferentSigns = 0;

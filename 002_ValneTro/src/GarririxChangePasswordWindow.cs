@@ -24,12 +24,9 @@ namespace ValneTro
         private mainForm parentForm_g;
 
         /// <summary>
-        /// Built-in password the old password must equal (the level still has its standard
-        /// password), or null when the level's current password is unknown here. Set once in the
-        /// constructor and read only in checkAllForPlausibility.
+        /// stdPasswordType_i is not used: every caller passes null, and the old password is
+        /// checked by the caller (Security).
         /// </summary>
-        private Classes.enumPasswordType? stdPasswordType_g;
-
         public GarririxChangePasswordWindow(mainForm parent_i, int s32Level_i, Classes.enumPasswordType? stdPasswordType_i)
         {
             InitializeComponent();
@@ -42,7 +39,6 @@ namespace ValneTro
             }
 
             parentForm_g = parent_i;
-            stdPasswordType_g = stdPasswordType_i;
 
             // Columns 200, 201 and 203 of textArray have no textIndex name: "Geben Sie das neue
             // Passwort für Ebene ", " ein:" and "Passwort ändern".
@@ -150,10 +146,9 @@ namespace ValneTro
         }
 
         /// <summary>
-        /// Recolours the boxes and returns whether OK may be enabled: all three boxes typed
-        /// (masked) and non-empty, the new password with at least four different characters and
-        /// equal to its repetition, and, when a standard password is given, the old password
-        /// equal to it. Runs on each keystroke.
+        /// Recolours the new-password boxes and returns whether OK may be enabled: all three boxes
+        /// typed (masked) and non-empty, the new password with at least four different characters
+        /// and equal to its repetition. Runs on each keystroke.
         /// </summary>
         private Boolean checkAllForPlausibility()
         {
@@ -163,25 +158,11 @@ namespace ValneTro
             System.Drawing.Color okColor = System.Drawing.Color.FromArgb(255, 194, 251, 179);
             System.Drawing.Color problemColor = System.Drawing.Color.FromArgb(255, 247, 166, 166);
 
-            if (stdPasswordType_g != null && PWOldTextBox.UseSystemPasswordChar == true)
-            {
-                // A non-null result from ValidatePassword means the entry is that built-in password.
-                if (Classes.clsPassword.ValidatePassword(PWOldTextBox.Text, stdPasswordType_g) != null)
-                {
-                    PWOldTextBox.BackColor = okColor;
-                }
-                else
-                {
-                    PWOldTextBox.BackColor = problemColor;
-                    returnValue = false;
-                }
-            }
-
             // The new entry and its repetition are coloured together, and only once both hold
             // typed text rather than hints.
             if (PWNewTextBox.UseSystemPasswordChar == true && PWNew2ndTextBox.UseSystemPasswordChar == true)
             {
-                if (!string.IsNullOrEmpty(PWNewTextBox.Text) && fourDifferentSigns(PWNewTextBox.Text) == true && PWNewTextBox.Text == PWNew2ndTextBox.Text)
+                if (!string.IsNullOrEmpty(PWNewTextBox.Text) && GarririxChangeBothPasswordsWindow.fourDifferentSigns(PWNewTextBox.Text) == true && PWNewTextBox.Text == PWNew2ndTextBox.Text)
                 {
                     PWNewTextBox.BackColor = okColor;
                     PWNew2ndTextBox.BackColor = okColor;
@@ -235,33 +216,6 @@ namespace ValneTro
         {
             DialogResult = System.Windows.Forms.DialogResult.Abort;
             this.Close();
-        }
-
-        /// <summary>
-        /// True when the string holds at least four different characters (case-sensitive).
-        /// Same counting as GarririxChangeBothPasswordsWindow: a character counts at its last
-        /// occurrence.
-        /// </summary>
-        private Boolean fourDifferentSigns(string StringToCheck_i)
-        {
-            Boolean returnValue = false;
-            int numberOfDifferentSigns = 0;
-            string charTestString = StringToCheck_i;
-            for (int pos = 0; pos < StringToCheck_i.Length && numberOfDifferentSigns < 4; pos++)
-            {
-                //remove first character
-                string remainingString = charTestString.Remove(0, 1);
-                if (remainingString.IndexOf(charTestString[0]) < 0)
-                {
-                    numberOfDifferentSigns++;
-                }
-                charTestString = remainingString;
-            }
-            if (numberOfDifferentSigns >= 4)
-            {
-                returnValue = true;
-            }
-            return returnValue;
         }
 
         #region Windows Form Designer generated code

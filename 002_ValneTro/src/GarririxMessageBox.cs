@@ -83,9 +83,10 @@ namespace ValneTro
         }
 
         /// <summary>
-        /// Current language of the program; English while none has been chosen yet.
+        /// Current language of the program; English while none has been chosen yet. Also used by
+        /// GarririxTextBox and startupPicture.
         /// </summary>
-        private static int getLanguage()
+        internal static int getLanguage()
         {
             int s32Language_l = ValneTro.Properties.Settings.Default.language;
             if (s32Language_l < 0 || s32Language_l >= mainForm.textArray.GetLength(0))

@@ -38,7 +38,7 @@ namespace ValneTro
             {
             }
 
-            int s32Language_l = getLanguage();
+            int s32Language_l = GarririxMessageBox.getLanguage();
             this.Text = caption_i;
             lblPrompt.Text = prompt_i;
             OK_Button.Text = mainForm.textArray[s32Language_l, (int)mainForm.textIndex.ok];
@@ -95,19 +95,6 @@ namespace ValneTro
         private void GarririxTextBox_Shown(object sender, EventArgs e)
         {
             InputTextBox.Focus();
-        }
-
-        /// <summary>
-        /// Current language of the program; English while none has been chosen yet.
-        /// </summary>
-        private static int getLanguage()
-        {
-            int s32Language_l = ValneTro.Properties.Settings.Default.language;
-            if (s32Language_l < 0 || s32Language_l >= mainForm.textArray.GetLength(0))
-            {
-                s32Language_l = 1;
-            }
-            return s32Language_l;
         }
 
         #region Windows Form Designer generated code

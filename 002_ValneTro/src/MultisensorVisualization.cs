@@ -7,8 +7,6 @@ namespace ValneTro
     /// <summary>
     /// Shows the multi-sensor bus read from the master (order 24): the master (slot 0) on top, the
     /// bus line below it and one box per configured slave with its bus address and serial number.
-    /// When the window is shown, the status of every device is asked once (order 6) and the box is
-    /// coloured: green = status OK, red = error reported, grey = no answer.
     /// The static helpers evaluate the 640-character configuration (32 slots of 20 characters;
     /// a free slot holds 20 characters 0xFF, an occupied one 19 serial characters and a 0).
     /// </summary>
@@ -22,15 +20,10 @@ namespace ValneTro
         private const int COLUMNS_C = 4;
 
         private readonly string sBusConfig_g;
-        private readonly Communication myCommunication_g;
         /// <summary>
         /// Occupied slots (element 0 = master) or null.
         /// </summary>
         private readonly int[] s32Devices_g;
-        /// <summary>
-        /// Colour per entry of s32Devices_g, set by the status query.
-        /// </summary>
-        private readonly Color[] colorStatus_g;
 
         private Panel busPanel;
         private Label statusLabel;
@@ -39,13 +32,7 @@ namespace ValneTro
         public MultisensorVisualization(string busConfig, Communication comm)
         {
             sBusConfig_g = busConfig;
-            myCommunication_g = comm;
             s32Devices_g = countDevices(busConfig);
-            colorStatus_g = new Color[(s32Devices_g != null) ? s32Devices_g.Length : 0];
-            for (int i = 0; i < colorStatus_g.Length; i++)
-            {
-                colorStatus_g[i] = SystemColors.Window;
-            }
             InitializeComponent();
         }
 
@@ -102,7 +89,6 @@ namespace ValneTro
             this.MinimizeBox = false;
             this.ShowInTaskbar = false;
             this.Text = "Visualisierung Multisensorik";
-            this.Shown += new EventHandler(MultisensorVisualization_Shown);
             this.ResumeLayout(false);
         }
 
@@ -117,48 +103,30 @@ namespace ValneTro
             {
                 return null;
             }
-            return Communication.countDevices(toBytes(busConfig));
+            return Communication.countDevices(System.Text.Encoding.GetEncoding(28591).GetBytes(busConfig));
         }
 
         /// <summary>
-        /// Free slave slots (addresses 1..31 whose 20 characters are all 0xFF) in ascending order,
-        /// or null if the configuration is missing or shorter than 640 characters. Slot 0 belongs
-        /// to the master and is never offered.
+        /// Free slave slots (addresses 1..31 not occupied according to countDevices) in ascending
+        /// order, or null if the configuration is missing or shorter than 640 characters. Slot 0
+        /// belongs to the master and is never offered.
         /// </summary>
         public static int[] countFreeEntries(string busConfig)
         {
-            if (busConfig == null || busConfig.Length < SLOT_COUNT_C * SLOT_LENGTH_C)
+            int[] s32Occupied_l = countDevices(busConfig);
+            if (s32Occupied_l == null)
             {
                 return null;
             }
-            byte[] u8Config_l = toBytes(busConfig);
             System.Collections.Generic.List<int> freeSlots_l = new System.Collections.Generic.List<int>();
             for (int s32Slot_l = 1; s32Slot_l < SLOT_COUNT_C; s32Slot_l++)
             {
-                bool bFree_l = true;
-                for (int j = 0; j < SLOT_LENGTH_C && bFree_l; j++)
-                {
-                    bFree_l = (u8Config_l[s32Slot_l * SLOT_LENGTH_C + j] == 0xFF);
-                }
-                if (bFree_l)
+                if (Array.IndexOf(s32Occupied_l, s32Slot_l) < 0)
                 {
                     freeSlots_l.Add(s32Slot_l);
                 }
             }
             return freeSlots_l.ToArray();
-        }
-
-        /// <summary>
-        /// Each character of the configuration string is one received byte (getBusConfig).
-        /// </summary>
-        private static byte[] toBytes(string sConfig_i)
-        {
-            byte[] u8Config_l = new byte[sConfig_i.Length];
-            for (int i = 0; i < sConfig_i.Length; i++)
-            {
-                u8Config_l[i] = (byte)sConfig_i[i];
-            }
-            return u8Config_l;
         }
 
         /// <summary>
@@ -178,46 +146,6 @@ namespace ValneTro
                 sSerial_l = sSerial_l.Substring(0, s32Nul_l);
             }
             return sSerial_l.Trim();
-        }
-
-        private void MultisensorVisualization_Shown(object sender, EventArgs e)
-        {
-            if (myCommunication_g == null || s32Devices_g == null)
-            {
-                return;
-            }
-            Cursor cursorOld_l = this.Cursor;
-            this.Cursor = Cursors.WaitCursor;
-            for (int i = 0; i < s32Devices_g.Length && !this.IsDisposed; i++)
-            {
-                statusLabel.Text = "Status Adresse " + s32Devices_g[i] + " ...";
-                Application.DoEvents();
-                if (this.IsDisposed)
-                {
-                    return;
-                }
-                // Same evaluation as the bus report: [0] = 253 and [1] = 0 or 128 is OK.
-                int[] s32Status_l = myCommunication_g.GetStatus(s32Devices_g[i]);
-                if (s32Status_l == null || s32Status_l.Length < 2)
-                {
-                    colorStatus_g[i] = Color.LightGray;
-                }
-                else if (s32Status_l[0] == 253 && (s32Status_l[1] == 0 || s32Status_l[1] == 128))
-                {
-                    colorStatus_g[i] = Color.LightGreen;
-                }
-                else
-                {
-                    colorStatus_g[i] = Color.LightCoral;
-                }
-                busPanel.Invalidate();
-            }
-            if (!this.IsDisposed)
-            {
-                int s32Slaves_l = s32Devices_g.Length - 1;
-                statusLabel.Text = "Master und " + s32Slaves_l + ((s32Slaves_l == 1) ? " Slave" : " Slaves") + "   (grün: Status OK, rot: Fehler, grau: keine Antwort)";
-                this.Cursor = cursorOld_l;
-            }
         }
 
         private void busPanel_Scroll(object sender, ScrollEventArgs e)
@@ -263,7 +191,7 @@ namespace ValneTro
                         }
                     }
                 }
-                drawDevice(g, rectMaster_l, "Master (Adresse " + s32Devices_g[0] + ")", getSerial(s32Devices_g[0]), colorStatus_g[0]);
+                drawDevice(g, rectMaster_l, "Master (Adresse " + s32Devices_g[0] + ")", getSerial(s32Devices_g[0]));
 
                 for (int i = 1; i < s32Devices_g.Length; i++)
                 {
@@ -275,7 +203,7 @@ namespace ValneTro
                     {
                         g.DrawLine(penDrop_l, rectSlave_l.Left + BOX_WIDTH_C / 2, s32LineY_l, rectSlave_l.Left + BOX_WIDTH_C / 2, rectSlave_l.Top);
                     }
-                    drawDevice(g, rectSlave_l, "Slave Adresse " + s32Devices_g[i], getSerial(s32Devices_g[i]), colorStatus_g[i]);
+                    drawDevice(g, rectSlave_l, "Slave Adresse " + s32Devices_g[i], getSerial(s32Devices_g[i]));
                 }
             }
         }
@@ -283,13 +211,12 @@ namespace ValneTro
         /// <summary>
         /// One device box with its title and serial number.
         /// </summary>
-        private void drawDevice(Graphics g, Rectangle rect_i, string sTitle_i, string sSerial_i, Color colorBack_i)
+        private void drawDevice(Graphics g, Rectangle rect_i, string sTitle_i, string sSerial_i)
         {
-            using (SolidBrush brushBack_l = new SolidBrush(colorBack_i))
             using (Font fontBold_l = new Font(this.Font, FontStyle.Bold))
             using (StringFormat format_l = new StringFormat())
             {
-                g.FillRectangle(brushBack_l, rect_i);
+                g.FillRectangle(SystemBrushes.Window, rect_i);
                 g.DrawRectangle(Pens.Black, rect_i);
                 format_l.Alignment = StringAlignment.Center;
                 format_l.Trimming = StringTrimming.EllipsisCharacter;

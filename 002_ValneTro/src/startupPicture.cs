@@ -52,11 +52,7 @@ namespace ValneTro
             }
             LogoPictureBox.Image = global::ValneTro.Properties.Resources.PFLogo;
 
-            int s32Language_l = ValneTro.Properties.Settings.Default.language;
-            if (s32Language_l < 0 || s32Language_l >= mainForm.textArray.GetLength(0))
-            {
-                s32Language_l = 1;
-            }
+            int s32Language_l = GarririxMessageBox.getLanguage();
             this.Text = mainForm.textArray[s32Language_l, (int)mainForm.textIndex.GarririxValneTro];
             lblSearching.Text = sSearchText_ag[Math.Min(s32Language_l, sSearchText_ag.Length - 1)];
             AbortButton.Text = mainForm.textArray[s32Language_l, (int)mainForm.textIndex.Abbrechen];
