@@ -143,14 +143,9 @@ namespace ValneTro
             int[] s32returnValue_l = null;
             for (int i = 0; (i < 10) && (s32returnValue_l == null); i++)
             {
-                s32returnValue_l = GetSubstatus2(addr_i);
+                s32returnValue_l = readMemory(addr_i, 0x01, 0x30, 0x0F9C);
             }
             return s32returnValue_l;
-        }
-
-        private int[] GetSubstatus2(int addr_i)
-        {
-            return readMemory(addr_i, 0x01, 0x30, 0x0F9C);
         }
 
         /// <summary>
@@ -162,14 +157,9 @@ namespace ValneTro
             int[] s32returnValue_l = null;
             for (int i = 0; (i < 10) && (s32returnValue_l == null); i++)
             {
-                s32returnValue_l = GetFreigabeValueUC12(addr_i);
+                s32returnValue_l = readMemory(addr_i, 0x01, 0x30, 0x0F9A);
             }
             return s32returnValue_l;
-        }
-
-        private int[] GetFreigabeValueUC12(int addr_i)
-        {
-            return readMemory(addr_i, 0x01, 0x30, 0x0F9A);
         }
 
         /// <summary>
@@ -180,14 +170,9 @@ namespace ValneTro
             int[] s32returnValue_l = null;
             for (int i = 0; (i < 10) && (s32returnValue_l == null); i++)
             {
-                s32returnValue_l = GetFreigabeValueUC22(addr_i);
+                s32returnValue_l = readMemory(addr_i, 0x01, 0xB0, 0x02E6);
             }
             return s32returnValue_l;
-        }
-
-        private int[] GetFreigabeValueUC22(int addr_i)
-        {
-            return readMemory(addr_i, 0x01, 0xB0, 0x02E6);
         }
 
         /// <summary>

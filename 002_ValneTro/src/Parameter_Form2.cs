@@ -272,7 +272,7 @@ public class Password : System.Windows.Forms.Form
     }
 
     // Methods
-    private bool compareHashs(byte[] firstArray, byte[] secondArray)
+    internal static bool compareHashs(byte[] firstArray, byte[] secondArray)
     {
         bool bReturn = false;
         UInt32 counter = 0;

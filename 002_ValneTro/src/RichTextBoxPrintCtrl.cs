@@ -259,11 +259,6 @@ namespace ValneTro
         private List<TextRun> getRuns(RichTextBox rtbCopy_i, string sText_i, int s32Start_i, int s32End_i)
         {
             List<TextRun> runs_l = new List<TextRun>();
-            if (s32End_i <= s32Start_i)
-            {
-                return runs_l;
-            }
-
             TextRun current_l = null;
             for (int i = s32Start_i; i < s32End_i; i++)
             {

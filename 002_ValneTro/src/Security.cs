@@ -148,7 +148,7 @@ namespace ValneTro
 
             if (u8Block != null && u8Block.Length >= LOF_HASHCODE_C && sPassword_i != null)
             {
-                if (compareHashCodes(Password.hos(sPassword_i), u8Block))
+                if (Password.compareHashs(Password.hos(sPassword_i), u8Block))
                 {
                     s32SecurityLevel_g = s32Level;
                     bResetToDeliveryConditionAllowed_g = false;
@@ -240,7 +240,7 @@ namespace ValneTro
             {
                 byte[] u8Block = (s32Level_i == 1) ? u8HashCodeSensor1_ag : u8HashCodeSensor2_ag;
                 if (u8Block == null || myChangePasswordWindow.sReturnOld == null
-                    || !compareHashCodes(Password.hos(myChangePasswordWindow.sReturnOld), u8Block))
+                    || !Password.compareHashs(Password.hos(myChangePasswordWindow.sReturnOld), u8Block))
                 {
                     Error.ShowError(language_i, -1, (s32Level_i == 1) ? Error.WRONG_PASSWORD_LVL1_C : Error.WRONG_PASSWORD_LVL2_C, parent_i, "Error");
                     result_l.s32Success = 8;
@@ -297,24 +297,6 @@ namespace ValneTro
             }
             myChangeBothPasswordsWindow.Dispose();
             return result_l;
-        }
-
-        /// <summary>
-        /// Compares the 64 bytes of the hash with the block, without stopping at the first
-        /// difference.
-        /// </summary>
-        private static bool compareHashCodes(byte[] u8Hash_i, byte[] u8Block_i)
-        {
-            int s32Difference = 0;
-            if (u8Hash_i == null || u8Block_i == null || u8Hash_i.Length < LOF_HASHCODE_C || u8Block_i.Length < LOF_HASHCODE_C)
-            {
-                return false;
-            }
-            for (int i = 0; i < LOF_HASHCODE_C; i++)
-            {
-                s32Difference |= u8Hash_i[i] ^ u8Block_i[i];
-            }
-            return s32Difference == 0;
         }
     }
 }

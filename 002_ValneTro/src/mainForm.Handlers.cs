@@ -85,12 +85,6 @@ namespace ValneTro
             string sWandler_l = "W" + (ucIndex + 1).ToString();
             bool bCheck_l = (s32ParametersOfCurrentDevice_ag != null);
 
-            if (values.Length < 3)
-            {
-                box.AppendText(sWandler_l + ": zu wenige Messwerte (" + values.Length.ToString() + ")\n");
-                return;
-            }
-
             //Testecho
             double dTestechoInVolt_l = (4 / 408.0) * values[0];
             bool bOk_l = !bCheck_l || (checkTestechoTolerance(values[0], s32ParametersOfCurrentDevice_ag[19 + s32ParamOffset_l]) == 0);
@@ -273,20 +267,9 @@ namespace ValneTro
         /// </summary>
         private string selectStoredProtocol()
         {
-            List<string> sRtfs_l = new List<string>();
-            List<string> sDates_l = new List<string>();
-            if ((Properties.Settings.Default.RTFstringArray != null) && (Properties.Settings.Default.RTFdateArray != null))
-            {
-                foreach (string s in Properties.Settings.Default.RTFstringArray)
-                {
-                    sRtfs_l.Add(s);
-                }
-                foreach (string s in Properties.Settings.Default.RTFdateArray)
-                {
-                    sDates_l.Add(s);
-                }
-            }
-            int s32Count_l = Math.Min(sRtfs_l.Count, sDates_l.Count);
+            System.Collections.Specialized.StringCollection sRtfs_l = Properties.Settings.Default.RTFstringArray;
+            System.Collections.Specialized.StringCollection sDates_l = Properties.Settings.Default.RTFdateArray;
+            int s32Count_l = ((sRtfs_l == null) || (sDates_l == null)) ? 0 : Math.Min(sRtfs_l.Count, sDates_l.Count);
             List<int> s32Order_l = new List<int>();
             for (int k = 1; k <= s32Count_l; k++)
             {

@@ -61,7 +61,6 @@ namespace ValneTro
             StandardTab.SizeChanged += new System.EventHandler(Standard_SizeChanged);
             ExpertenModusTab.SizeChanged += new System.EventHandler(Experten_SizeChanged);
 
-            globalLevel_g = -1;
             writeLabelsInCurrentLanguage();
 
             // Debug text of each raw error code, shown by the Debug_USB tab (order 7): the code
