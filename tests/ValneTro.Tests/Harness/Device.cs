@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Threading;
 
 namespace ValneTro.Tests
@@ -46,6 +47,14 @@ namespace ValneTro.Tests
                     return reader.ReadToEnd();
                 }
             }
+        }
+
+        /// <summary>
+        /// How often the log holds the text as whole words ("addr 1" does not count "addr 143").
+        /// </summary>
+        internal int Count(string text)
+        {
+            return Regex.Matches(Log, Regex.Escape(text) + @"\b").Count;
         }
 
         public void Dispose()
