@@ -29,21 +29,24 @@ namespace ValneTro.DeviceStandIn
 
         readonly PseudoTerminal myTerminal_g;
         readonly TextWriter myLog_g;
+        readonly bool bOldFraming_g;
         readonly int s32DistanceW1_g;
         readonly int s32DistanceW2_g;
         readonly SensorState myMain_g;
         readonly SortedDictionary<int, SensorState> mySlaves_g = new SortedDictionary<int, SensorState>();
         byte[] u8Password1_a;
         byte[] u8Password2_a;
-        readonly byte[] u8BusConfig_a = new byte[BUS_CONFIG_LENGTH_C];
+        byte[] u8BusConfig_a = new byte[BUS_CONFIG_LENGTH_C];
         int s32BusAddress_g;
         int s32DeliveryResetStep_g;
+        int[] s32InternData_a = new int[0];
 
         internal SensorDevice(PseudoTerminal myTerminal_i, TextWriter myLog_i, string sSerial_i, int s32Address_i,
-            int s32DistanceW1_i, int s32DistanceW2_i, int s32ErrorUC1_i, int s32ErrorUC2_i)
+            int s32DistanceW1_i, int s32DistanceW2_i, int s32ErrorUC1_i, int s32ErrorUC2_i, bool bOldFraming_i)
         {
             myTerminal_g = myTerminal_i;
             myLog_g = myLog_i;
+            bOldFraming_g = bOldFraming_i;
             s32DistanceW1_g = s32DistanceW1_i;
             s32DistanceW2_g = s32DistanceW2_i;
             myMain_g = new SensorState(sSerial_i, s32DistanceW1_i, s32DistanceW2_i);
@@ -68,13 +71,8 @@ namespace ValneTro.DeviceStandIn
         {
             u8Password1_a = FromHex(PASSWORD1_DELIVERY_C);
             u8Password2_a = FromHex(PASSWORD2_DELIVERY_C);
-            ResetBus();
-        }
-
-        /// <summary>Stand-alone: address 255, every bus-configuration slot empty (0xFF), no slaves.</summary>
-        void ResetBus()
-        {
             s32BusAddress_g = STAND_ALONE_ADDR_C;
+            u8BusConfig_a = new byte[BUS_CONFIG_LENGTH_C];
             for (int i = 0; i < BUS_CONFIG_LENGTH_C; i++)
             {
                 u8BusConfig_a[i] = 0xFF;
@@ -137,7 +135,7 @@ namespace ValneTro.DeviceStandIn
         int HandleOrder(int o, int a)
         {
             string name = OrderName(o);
-            Log(string.Format("order {0} {1} addr {2}", o, name ?? "UNKNOWN", a));
+            Log(string.Format("order {0} {1} addr {2} framing {3}", o, name ?? "UNKNOWN", a, bOldFraming_g ? "old" : "new"));
             if (!(o == 8 && a == 191))
             {
                 s32DeliveryResetStep_g = 0;
@@ -310,7 +308,12 @@ namespace ValneTro.DeviceStandIn
                     break;
                 case 28:
                     OrderAck();
-                    ResetBus();
+                    s32BusAddress_g = STAND_ALONE_ADDR_C;
+                    for (int i = 0; i < BUS_CONFIG_LENGTH_C; i++)
+                    {
+                        u8BusConfig_a[i] = 0xFF;
+                    }
+                    mySlaves_g.Clear();
                     Send(u8Ack_a);
                     break;
                 case 29:
@@ -329,7 +332,7 @@ namespace ValneTro.DeviceStandIn
                     }
                     break;
                 case 30:
-                    // Sent with the old header plus an explicit ACK read.
+                    // Sent with the old header plus an explicit ACK read, so ACKed in both framings.
                     Send(u8Ack_a);
                     return StreamSamples(target);
                 case 31:
@@ -520,14 +523,18 @@ namespace ValneTro.DeviceStandIn
                 }
                 values[i] = received[2 * i];
             }
-            Log("  intern data: " + string.Join(" ", Array.ConvertAll(values, v => v.ToString("X2"))));
+            s32InternData_a = values;
+            Log("  intern data: " + string.Join(" ", Array.ConvertAll(s32InternData_a, v => v.ToString("X2"))));
             Send(u8DataAck_a);
         }
 
-        /// <summary>The order ACK after the header.</summary>
+        /// <summary>The order ACK after the header; an old-framing device sends none.</summary>
         void OrderAck()
         {
-            Send(u8Ack_a);
+            if (!bOldFraming_g)
+            {
+                Send(u8Ack_a);
+            }
         }
 
         /// <summary>

@@ -12,6 +12,12 @@ namespace ValneTro.Tests
     /// <summary>Jobs 18-22 (tab Diagnose), 32 and 33 (tab Freigabe).</summary>
     public class DiagnoseTests
     {
+        private static void Open(App app, string tab)
+        {
+            Ui.Run(() => app.Get<TabControl>("tabControl1").SelectedTab = Priv.Get<TabPage>(app.Form, tab));
+            Ui.Pump(300);
+        }
+
         /// <summary>
         /// Runs a blocking action on the GUI thread while a timer there calls tick every ms until
         /// it returns true (the program's loops pump the timer through DoEvents).
@@ -29,6 +35,11 @@ namespace ValneTro.Tests
             });
         }
 
+        private static int Count(string log, string text)
+        {
+            return Regex.Matches(log, Regex.Escape(text)).Count;
+        }
+
         private static string LastPacket(Device device)
         {
             return Regex.Matches(device.Log, @"echo packet (0x..)").Cast<Match>().Last().Groups[1].Value;
@@ -39,6 +50,16 @@ namespace ValneTro.Tests
             return Ui.Run(() => app.Get<Chart>(chart).Series[index]);
         }
 
+        private static string Error(int n)
+        {
+            return mainForm.sErrorMessages[0, n];
+        }
+
+        private static string Text(mainForm.textIndex index)
+        {
+            return mainForm.textArray[0, (int)index];
+        }
+
         [Fact]
         public void SingleEchoDrawsEachTransducersEchoAtItsDistance()
         {
@@ -46,10 +67,10 @@ namespace ValneTro.Tests
             using (var app = new App())
             {
                 app.LogIn(1, "Ebene1Std");
-                app.Open("DiagnoseTabPage");
+                Open(app, "DiagnoseTabPage");
                 app.Click("DiagnoseWEinsWZweiEinzelechoButton");
                 Assert.DoesNotContain(DialogWatcher.Take(), s => !s.Contains("Passw"));
-                Assert.Equal(2, device.Count("echo packet 0x02"));
+                Assert.Equal(2, Count(device.Log, "echo packet 0x02"));
                 Ui.Run(() =>
                 {
                     Assert.Equal("120", app.Get<Label>("DiagnoseWEinsDistanzanzeigeFeld").Text);
@@ -71,7 +92,7 @@ namespace ValneTro.Tests
             using (var app = new App())
             {
                 app.LogInLevel3();
-                app.Open("DiagnoseTabPage");
+                Open(app, "DiagnoseTabPage");
                 CheckBox echo = app.Get<CheckBox>("PermanentEchoCheckBox");
                 foreach (string variant in new[] { null, "Average16Checkbox" })
                 {
@@ -79,7 +100,7 @@ namespace ValneTro.Tests
                     {
                         app.Check(variant);
                     }
-                    int before = device.Count("order 26");
+                    int before = Count(device.Log, "order 26");
                     bool menuOff = false;
                     RunWhile(() => echo.Checked = true, 1500, () =>
                     {
@@ -88,10 +109,10 @@ namespace ValneTro.Tests
                         return true;
                     });
                     Ui.Pump(300);
-                    int after = device.Count("order 26");
+                    int after = Count(device.Log, "order 26");
                     Ui.Pump(500);
                     Assert.True(after - before > 5, variant);
-                    Assert.Equal(after, device.Count("order 26"));
+                    Assert.Equal(after, Count(device.Log, "order 26"));
                     Assert.True(menuOff);
                     Assert.True(app.Get<MenuStrip>("menuStrip1").Enabled);
                 }
@@ -109,7 +130,7 @@ namespace ValneTro.Tests
             using (var app = new App())
             {
                 app.LogIn(2, "Ebene2Std");
-                app.Open("DiagnoseTabPage");
+                Open(app, "DiagnoseTabPage");
                 app.Check("DiagnoseWEinsWZweiAuswahlOsziTeachreferenz");
                 app.Click("DiagnoseWEinsWZweiEinzelechoButton");
                 Assert.Equal(0, Series(app, "chart1", 1).Points.Max(p => p.YValues[0]));
@@ -130,7 +151,7 @@ namespace ValneTro.Tests
             using (var app = new App())
             {
                 app.LogInLevel3();
-                app.Open("DiagnoseTabPage");
+                Open(app, "DiagnoseTabPage");
                 var modes = new[] { "Analog", "0x01", "Teachreferenz", "0x03", "SampleDifferenz", "0x04", "Digital", "0x02" };
                 for (int i = 0; i < modes.Length; i += 2)
                 {
@@ -192,10 +213,10 @@ namespace ValneTro.Tests
         }
 
         /// <summary>Logs in at level 2, opens Freigabe and clicks Start; tick runs every 100 ms meanwhile.</summary>
-        private static void Release(App app, Func<bool> tick)
+        private static void Release(Device device, App app, Func<bool> tick)
         {
             app.LogIn(2, "Ebene2Std");
-            app.Open("SchutzfeldTab");
+            Open(app, "SchutzfeldTab");
             DialogWatcher.Take();
             RunWhile(() => app.Click("SchutzfeldStartGlobal_Button"), 100, tick);
         }
@@ -210,8 +231,8 @@ namespace ValneTro.Tests
             {
                 var seen = new HashSet<string>();
                 ColoredProgressBar bar = app.Get<ColoredProgressBar>("SchutzfeldWandler1ProgressBar");
-                string objekt = App.Txt(mainForm.textIndex.ObjektErkannt), w1 = App.Txt(mainForm.textIndex.SchutzfeldueberpruefungWEinsKomplett);
-                Release(app, () =>
+                string objekt = Text(mainForm.textIndex.ObjektErkannt), w1 = Text(mainForm.textIndex.SchutzfeldueberpruefungWEinsKomplett);
+                Release(device, app, () =>
                 {
                     string label = app.Get<Label>("FreigabeMeldungLabel").Text;
                     seen.Add(label + (bar.CircleEnabled && bar.IntervalEnd > bar.IntervalStart ? " circle" : ""));
@@ -224,13 +245,13 @@ namespace ValneTro.Tests
                 });
                 Assert.Contains(objekt + " circle", seen);
                 Assert.Equal(!cancel, seen.Contains(w1));
-                Assert.Equal(App.Txt(cancel ? mainForm.textIndex.AbbruchDurchBenutzer : mainForm.textIndex.SchutzfeldueberpruefungErfolgreichCaption),
+                Assert.Equal(Text(cancel ? mainForm.textIndex.AbbruchDurchBenutzer : mainForm.textIndex.SchutzfeldueberpruefungErfolgreichCaption),
                     app.Get<Label>("FreigabeMeldungLabel").Text);
                 Assert.Equal(!cancel, app.Get<Button>("FreigabeQuittierenButton").Enabled);
                 Assert.Equal(!cancel, app.Get<CheckBox>("FreigabeSchutzfeldueberpruefungCheckBox").Checked);
                 Assert.True(app.Get<CheckBox>("FreigabeTeachInCheckBox").Checked && app.Get<CheckBox>("FreigabeF0CheckBox").Checked);
-                Assert.Equal(cancel ? 0 : 1, device.Count("order 15"));
-                Assert.Equal(cancel ? 1 : 0, device.Count("order 16"));
+                Assert.Equal(cancel ? 0 : 1, Count(device.Log, "order 15 "));
+                Assert.Equal(cancel ? 1 : 0, Count(device.Log, "order 16 "));
                 // after success only "Quittieren" goes on; "Starte Freigabe" comes back on a cancel
                 Assert.Equal(cancel, app.Get<Button>("SchutzfeldStartGlobal_Button").Enabled);
                 Assert.True(app.Get<MenuStrip>("menuStrip1").Enabled);
@@ -244,19 +265,19 @@ namespace ValneTro.Tests
             using (var device = new Device())
             using (var app = new App())
             {
-                Release(app, () => true);
+                Release(device, app, () => true);
                 foreach (string answer in new[] { "Max Mustermann", "Tor 3", "Rundstahl 50 mm" })
                 {
                     DialogWatcher.Expect("GarririxTextBox", f => { DialogWatcher.Type(f, "InputTextBox", answer); DialogWatcher.Click(f, "OK"); });
                 }
                 app.Click("FreigabeQuittierenButton");
                 Assert.Equal(3, DialogWatcher.Take().Count(s => s.StartsWith("GarririxTextBox")));
-                Assert.Equal("ProtokollTab", app.Tab);
-                string text = app.TextOf("ProtokollRichTextBox");
+                Assert.Equal("ProtokollTab", Ui.Run(() => app.Get<TabControl>("tabControl1").SelectedTab.Name));
+                string text = Ui.Run(() => app.Get<RichTextBox>("ProtokollRichTextBox").Text);
                 Assert.Contains("Max Mustermann", text);
                 Assert.Contains("Rundstahl 50 mm", text);
                 Assert.True(app.Get<Button>("ProtokollSpeichernUnterButton").Enabled);
-                Assert.Matches(@"order 16 EXIT_CHECK_SA addr \d+$", device.Log.Trim());
+                Assert.Matches(@"order 16 EXIT_CHECK_SA addr \d+ framing new$", device.Log.Trim());
             }
         }
 
@@ -266,13 +287,13 @@ namespace ValneTro.Tests
             using (var device = new Device())
             using (var app = new App())
             {
-                Release(app, () => true);
+                Release(device, app, () => true);
                 // the release asks blocking: only OK, here with an empty name
                 DialogWatcher.Expect("GarririxTextBox", f => DialogWatcher.Click(f, "OK"));
                 app.Click("FreigabeQuittierenButton");
-                Assert.Contains(DialogWatcher.Take(), s => s.Contains(App.Err(75)));
-                Assert.Equal("SchutzfeldTab", app.Tab);
-                Assert.Equal(0, device.Count("order 16"));
+                Assert.Contains(DialogWatcher.Take(), s => s.Contains(Error(75)));
+                Assert.Equal("SchutzfeldTab", Ui.Run(() => app.Get<TabControl>("tabControl1").SelectedTab.Name));
+                Assert.Equal(0, Count(device.Log, "order 16 "));
             }
         }
 
@@ -283,14 +304,14 @@ namespace ValneTro.Tests
             using (var app = new App())
             {
                 app.LogIn(1, "Ebene1Std");
-                app.Open("DiagnoseTabPage");
+                Open(app, "DiagnoseTabPage");
                 DialogWatcher.Take();
                 device.Dispose();
                 // the second click still runs: the first one gave the echo flag back
                 app.Click("DiagnoseWEinsWZweiEinzelechoButton");
-                Assert.Contains(DialogWatcher.Take(), s => s.Contains(App.Err(6)));
+                Assert.Contains(DialogWatcher.Take(), s => s.Contains(Error(6)));
                 app.Click("DiagnoseWEinsWZweiEinzelechoButton");
-                Assert.Contains(DialogWatcher.Take(), s => s.Contains(App.Err(6)));
+                Assert.Contains(DialogWatcher.Take(), s => s.Contains(Error(6)));
             }
         }
     }

@@ -9,6 +9,18 @@ namespace ValneTro.Tests
     /// <summary>Jobs 37-43: the Extras menu (language, units, passwords, resets, error status, USB behaviour).</summary>
     public class ExtrasTests
     {
+        private static string T(int language, mainForm.textIndex index)
+        {
+            return mainForm.textArray[language, (int)index];
+        }
+
+        private static void Offline(App app)
+        {
+            app.Check("OfflineRadioButton");
+            app.Click("WeiterButton");
+            Ui.Pump(200);
+        }
+
         private static void ChooseLanguage(App app, int language)
         {
             DialogWatcher.Expect("changeLanguageForm", f =>
@@ -41,7 +53,7 @@ namespace ValneTro.Tests
         /// <summary>Back to the An-/Abmelden tab as a user does, log off, and log in again.</summary>
         private static void LogInAgain(App app, int level, string password)
         {
-            app.Open("AnmeldenTabPage");
+            Ui.Run(() => app.Get<TabControl>("tabControl1").SelectedIndex = 0);
             app.Click("AbmeldenButton");
             Assert.Equal(-1, app.Level);
             app.LogIn(level, password);
@@ -55,6 +67,11 @@ namespace ValneTro.Tests
             }
         }
 
+        private static int Count(Device device, string order)
+        {
+            return device.Log.Split('\n').Count(l => l.Contains(order + " "));
+        }
+
         private static object Comm(App app)
         {
             return app.Get<object>("myCommunication_g");
@@ -65,16 +82,16 @@ namespace ValneTro.Tests
         {
             using (var app = new App())
             {
-                app.Offline();
+                Offline(app);
                 ChooseLanguage(app, 1);
-                Assert.Equal(App.Txt(mainForm.textIndex.Anmelden, 1), app.Get<Button>("AnmeldenButton").Text);
-                Assert.Equal(App.Txt(mainForm.textIndex.SpracheAendern, 1), app.Get<ToolStripMenuItem>("spracheAendernToolStripMenuItem").Text);
+                Assert.Equal(T(1, mainForm.textIndex.Anmelden), app.Get<Button>("AnmeldenButton").Text);
+                Assert.Equal(T(1, mainForm.textIndex.SpracheAendern), app.Get<ToolStripMenuItem>("spracheAendernToolStripMenuItem").Text);
                 Assert.True(Ui.Run(() => app.Get<ToolStripMenuItem>("DisplayInchAndFahrenheitToolStripMenuItem").Available));
                 Ui.Pump(500);
                 Ui.Run(() => Settings.Default.Reload());
                 Assert.Equal(1, Settings.Default.language);
                 ChooseLanguage(app, 0);
-                Assert.Equal(App.Txt(mainForm.textIndex.Anmelden), app.Get<Button>("AnmeldenButton").Text);
+                Assert.Equal(T(0, mainForm.textIndex.Anmelden), app.Get<Button>("AnmeldenButton").Text);
                 Assert.False(Ui.Run(() => app.Get<ToolStripMenuItem>("DisplayInchAndFahrenheitToolStripMenuItem").Available));
             }
         }
@@ -86,12 +103,12 @@ namespace ValneTro.Tests
             {
                 try
                 {
-                    app.Offline();
+                    Offline(app);
                     app.Click("DisplayInchAndFahrenheitToolStripMenuItem");
                     string cm = app.Get<TextBox>("StandardWEinsSP1Eingabefeld").Text;
                     Assert.Equal("cm (" + Math.Round(int.Parse(cm) / 2.54, 2) + "\")", app.Get<Label>("StandardWEinsSP1UnitLabel").Text);
-                    Assert.Equal(App.Txt(mainForm.textIndex.Warnfeld250MitZoll, 1), app.Get<Label>("StandardWEinsSP2RangeLabel").Text);
-                    Assert.Equal(App.Txt(mainForm.textIndex.Konstant18GradMitFahrenheit, 1), app.Get<RadioButton>("ExpertenWEinsWZweiTempKompKonst18_RadioButton").Text);
+                    Assert.Equal(T(1, mainForm.textIndex.Warnfeld250MitZoll), app.Get<Label>("StandardWEinsSP2RangeLabel").Text);
+                    Assert.Equal(T(1, mainForm.textIndex.Konstant18GradMitFahrenheit), app.Get<RadioButton>("ExpertenWEinsWZweiTempKompKonst18_RadioButton").Text);
                     Assert.True(Settings.Default.displayInchAndFahrenheit);
                     app.Click("DisplayInchAndFahrenheitToolStripMenuItem");
                     Assert.Equal("cm", app.Get<Label>("StandardWEinsSP1UnitLabel").Text);
@@ -112,11 +129,11 @@ namespace ValneTro.Tests
                 app.LogIn(2, "Ebene2Std");
                 DialogWatcher.Take();
                 ChangePassword("passwortAendernToolStripMenuItem", app, App.Pw2, "Delta987");
-                Assert.Contains(DialogWatcher.Take(), s => s.Contains(App.Err(22)));
+                Assert.Contains(DialogWatcher.Take(), s => s.Contains(mainForm.getErrorMessage(0, 22)));
                 // A second change in the same session takes the password just set as the old one.
                 ChangePassword("passwortAendernToolStripMenuItem", app, "Delta987", "Foxtrot65");
-                Assert.Contains(DialogWatcher.Take(), s => s.Contains(App.Err(22)));
-                Assert.Equal(3, device.Count("order 22"));
+                Assert.Contains(DialogWatcher.Take(), s => s.Contains(mainForm.getErrorMessage(0, 22)));
+                Assert.Equal(3, Count(device, "order 22"));
                 LogInAgain(app, 2, "Foxtrot65");
                 Assert.Equal(2, app.Level);
             }
@@ -135,8 +152,8 @@ namespace ValneTro.Tests
                 DialogWatcher.Take();
                 ChangePassword("passwortAendernToolStripMenuItem", app, oldPw, newPw);
                 var seen = DialogWatcher.Take().Where(s => s.StartsWith("GarririxMessageBox"));
-                Assert.Equal(message < 0 ? new string[0] : new[] { App.Err(message) }, seen.Select(s => s.Substring(s.IndexOf(" | ") + 3)));
-                Assert.Equal(1, device.Count("order 20"));
+                Assert.Equal(message < 0 ? new string[0] : new[] { mainForm.getErrorMessage(0, message) }, seen.Select(s => s.Substring(s.IndexOf(" | ") + 3)));
+                Assert.Equal(1, Count(device, "order 20"));
             }
         }
 
@@ -150,10 +167,10 @@ namespace ValneTro.Tests
             {
                 app.LogInLevel3();
                 DialogWatcher.Take();
-                int before = device.Count(order);
+                int before = Count(device, order);
                 ChangePassword(menu, app, level == 1 ? App.Pw1 : App.Pw2, "Echo5432");
-                Assert.Contains(DialogWatcher.Take(), s => s.Contains(App.Err(22)));
-                Assert.Equal(before + 1, device.Count(order));
+                Assert.Contains(DialogWatcher.Take(), s => s.Contains(mainForm.getErrorMessage(0, 22)));
+                Assert.Equal(before + 1, Count(device, order));
                 LogInAgain(app, level, "Echo5432");
                 Assert.Equal(level, app.Level);
             }
@@ -169,11 +186,11 @@ namespace ValneTro.Tests
                 app.SetText("StandardWEinsSP1Eingabefeld", "90");
                 app.Click("StandardParameterSchreibenButton");
                 DialogWatcher.Take();
-                Assert.Equal(1, device.Count("order 3 SET_PARAMETERS addr 223"));
+                Assert.Equal(1, Count(device, "order 3 SET_PARAMETERS addr 223"));
                 Answer("GarririxDecision", "YesButton");
                 app.Click("angeschlossenesGerätToolStripMenuItem1");
                 Assert.Contains(DialogWatcher.Take(), s => s.Contains(mainForm.getSuccessMessage(0, Success.PARAMETERRESET_SUCCESSFUL_C)));
-                Assert.Equal(2, device.Count("order 3 SET_PARAMETERS addr 223"));
+                Assert.Equal(2, Count(device, "order 3 SET_PARAMETERS addr 223"));
                 Assert.NotEqual("90", app.Get<TextBox>("StandardWEinsSP1Eingabefeld").Text);
                 int[] standard = app.Get<int[]>("s32StandardParameters_a");
                 int[] shown = app.Get<int[]>("s32ParametersOfCurrentDevice_ag");
@@ -217,7 +234,7 @@ namespace ValneTro.Tests
                 if (choice == "Button1")
                 {
                     Assert.Contains("order 3 SET_PARAMETERS", log);
-                    Assert.Equal("DiagnoseTabPage", app.Tab);
+                    Assert.Equal("DiagnoseTabPage", Ui.Run(() => app.Get<TabControl>("tabControl1").SelectedTab.Name));
                 }
             }
         }
@@ -230,7 +247,7 @@ namespace ValneTro.Tests
             {
                 app.LogIn(1, "Ebene1Std");
                 var seen = DialogWatcher.Take();
-                Assert.Contains(seen, s => s.StartsWith("GarririxMessageBox") && s.Contains(App.Txt(mainForm.textIndex.Ebene2AnmeldenFuerReset)));
+                Assert.Contains(seen, s => s.StartsWith("GarririxMessageBox") && s.Contains(T(0, mainForm.textIndex.Ebene2AnmeldenFuerReset)));
                 Assert.DoesNotContain(seen, s => s.StartsWith("GarririxErrorDecision"));
             }
         }
@@ -248,10 +265,10 @@ namespace ValneTro.Tests
                 var seen = DialogWatcher.Take();
                 Assert.Contains(seen, s => s.StartsWith("GarririxDecision") && s.Contains(mainForm.textArray[0, 137]));
                 Assert.Contains(seen, s => s.Contains(mainForm.getSuccessMessage(0, Success.RESET_SUCCESSFUL_C)));
-                Assert.Equal(1, device.Count("order 8 RESET addr 223"));
+                Assert.Equal(1, Count(device, "order 8 RESET addr 223"));
                 app.Click("ResetToolStripMenuItem1");
                 Assert.Empty(DialogWatcher.Take());
-                Assert.Equal(2, device.Count("order 8 RESET addr 223"));
+                Assert.Equal(2, Count(device, "order 8 RESET addr 223"));
             }
         }
 
@@ -277,7 +294,7 @@ namespace ValneTro.Tests
                     DialogWatcher.Take();
                     Assert.Equal("1500", Ui.Run(() => Priv.Call(Comm(app), "getCOMPortReadTimeout")));
                     Assert.Equal("4", Ui.Run(() => Priv.Call(Comm(app), "getRepetitionsOfUSBRequests")));
-                    app.Open("DiagnoseTabPage");
+                    Ui.Run(() => app.Get<TabControl>("tabControl1").SelectedIndex = app.Get<int>("s32TabIndexDiagnose"));
                     Assert.True(Ui.Run(() => app.Get<Label>("EchoRequestRepetitionsLabel").Visible));
                     Assert.Equal(new[] { 1500, 1600, 4, 6 }, new[] { Settings.Default.COMPortReadTimeout, Settings.Default.COMPortWriteTimeout, Settings.Default.repetitionsOfUSBRequests, Settings.Default.repetitionsOfEchoRequests });
                     LogInAgain(app, 2, App.Pw2);
@@ -305,7 +322,7 @@ namespace ValneTro.Tests
                 }
                 DialogWatcher.Take();
                 app.Click(menu);
-                string text = readError ? App.Err(89) : mainForm.textArray[0, 5];
+                string text = readError ? mainForm.getErrorMessage(0, 89) : mainForm.textArray[0, 5];
                 Assert.Contains(DialogWatcher.Take(), s => s.StartsWith("GarririxMessageBox") && s.Contains(text));
             }
         }

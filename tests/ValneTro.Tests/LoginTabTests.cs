@@ -14,10 +14,15 @@ namespace ValneTro.Tests
     /// </summary>
     public class LoginTabTests
     {
+        private static string E(int n)
+        {
+            return mainForm.sErrorMessages[0, n];
+        }
+
         /// <summary>"Abmelden" on the An-/Abmelden tab (a no-op while the button is disabled).</summary>
         private static void LogOff(App app)
         {
-            app.Open("AnmeldenTabPage");
+            Ui.Run(() => app.Get<TabControl>("tabControl1").SelectedIndex = 0);
             app.Click("AbmeldenButton");
         }
 
@@ -96,7 +101,7 @@ namespace ValneTro.Tests
                 }
                 var seen = DialogWatcher.Take();
                 Assert.Equal(loggedOff ? -1 : level, app.Level);
-                Assert.Equal(loggedOff, seen.Any(s => s.Contains(App.Err(29))));
+                Assert.Equal(loggedOff, seen.Any(s => s.Contains(E(29))));
             }
         }
 
@@ -135,16 +140,18 @@ namespace ValneTro.Tests
         }
 
         // Job 6
-        [Fact]
-        public void LoginShowsTheDeviceInTheStatusBar()
+        [Theory]
+        [InlineData(1)]
+        [InlineData(2)]
+        public void LoginShowsTheDeviceInTheStatusBar(int level)
         {
-            using (var device = new Device("--address", "0"))
+            using (var device = new Device("--serial", "VTS-2024-0001-000777", "--address", "0"))
             using (var app = new App())
             {
-                app.LogIn(1, "Ebene1Std");
-                Assert.Equal(1, app.Level);
+                app.LogIn(level, level == 1 ? "Ebene1Std" : "Ebene2Std");
+                Assert.Equal(level, app.Level);
                 Assert.Contains("GarsaZa_uC1_FW_1.", Status(app, "firmwareVersionStatusLabel"));
-                Assert.Contains("VTS-2024-0001-000123", Status(app, "SerialnumberStatusStrip"));
+                Assert.Contains("VTS-2024-0001-000777", Status(app, "SerialnumberStatusStrip"));
                 Assert.EndsWith("Master", Status(app, "MusBusAddrStatusLabel"));
                 // The level icons are blank placeholders of one size: only their presence is seen.
                 Assert.NotNull(app.Get<ToolStripStatusLabel>("LevelStatusStrip").Image);
@@ -160,7 +167,7 @@ namespace ValneTro.Tests
                 for (int i = 1; i < 5; i++)
                 {
                     var seen = Login(app, 2, "Falsch" + i);
-                    Assert.Contains(seen, s => s.StartsWith("GarririxMessageBox") && s.Contains(App.Err(16)));
+                    Assert.Contains(seen, s => s.StartsWith("GarririxMessageBox") && s.Contains(E(16)));
                     Assert.Equal(-1, app.Level);
                 }
                 bool locked = false;
@@ -170,7 +177,7 @@ namespace ValneTro.Tests
                     Priv.Set(f, "s32RemainingSeconds_g", 1);
                 });
                 var last = Login(app, 2, "Falsch5");
-                Assert.Contains(last, s => s.Contains(App.Err(84)));
+                Assert.Contains(last, s => s.Contains(E(84)));
                 Assert.True(locked);
                 Assert.Equal(-1, app.Level);
             }
@@ -182,7 +189,7 @@ namespace ValneTro.Tests
             using (var app = new App())
             {
                 var seen = Login(app, 1, "Ebene1Std");
-                Assert.Contains(seen, s => s.Contains(App.Err(5)));
+                Assert.Contains(seen, s => s.Contains(E(5)));
                 Assert.Equal(-1, app.Level);
             }
         }
@@ -197,11 +204,11 @@ namespace ValneTro.Tests
                 app.LogIn(2, "Ebene2Std");
                 var seen = DialogWatcher.Take();
                 Assert.Contains(seen, s => s.StartsWith("GarririxChangeBothPasswordsWindow"));
-                Assert.Contains(seen, s => s.Contains(App.Err(26)));
+                Assert.Contains(seen, s => s.Contains(E(26)));
                 Assert.Contains("order 22", device.Log);
                 Assert.Equal(2, app.Level);
-                Assert.Contains(App.Err(16), string.Join("|", Login(app, 1, "Ebene1Std")));
-                Assert.Contains(App.Err(16), string.Join("|", Login(app, 2, "Ebene2Std")));
+                Assert.Contains(E(16), string.Join("|", Login(app, 1, "Ebene1Std")));
+                Assert.Contains(E(16), string.Join("|", Login(app, 2, "Ebene2Std")));
                 Login(app, 1, App.Pw1);
                 Assert.Equal(1, app.Level);
                 Login(app, 2, App.Pw2);
@@ -229,7 +236,7 @@ namespace ValneTro.Tests
                 var seen = Login(app, 1, "Werkszustand");
                 bool reset = confirm && letter == "Y";
                 Assert.Equal(reset, seen.Any(s => s.Contains(mainForm.getSuccessMessage(0, 4))));
-                Assert.Equal(!reset, seen.Any(s => s.Contains(App.Err(12))));
+                Assert.Equal(!reset, seen.Any(s => s.Contains(E(12))));
                 Assert.Equal(-1, app.Level);
                 Login(app, 1, App.Pw1);
                 Assert.Equal(reset ? -1 : 1, app.Level);
@@ -266,7 +273,7 @@ namespace ValneTro.Tests
                 app.LogIn(2, "Ebene2Std");
                 LogOff(app);
                 Assert.Equal(-1, app.Level);
-                Assert.Equal(App.Txt(mainForm.textIndex.Seriennummer), Status(app, "SerialnumberStatusStrip"));
+                Assert.Equal(mainForm.textArray[0, (int)mainForm.textIndex.Seriennummer], Status(app, "SerialnumberStatusStrip"));
                 Assert.Null(app.Get<ToolStripStatusLabel>("LevelStatusStrip").Image);
                 Assert.False(app.Get<Button>("StandardParameterSchreibenButton").Enabled);
                 Assert.Null(app.Get<object>("myCommunication_g"));

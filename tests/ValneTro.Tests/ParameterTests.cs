@@ -9,6 +9,28 @@ namespace ValneTro.Tests
 {
     public class ParameterTests
     {
+        private static string Txt(mainForm.textIndex i)
+        {
+            return mainForm.textArray[0, (int)i];
+        }
+
+        private static string Err(int n)
+        {
+            return mainForm.getErrorMessage(0, n);
+        }
+
+        private static string Text(App app, string name)
+        {
+            return Ui.Run(() => Priv.Ctl(app.Form, name).Text);
+        }
+
+        private static void Offline(App app)
+        {
+            app.Check("OfflineRadioButton");
+            app.Click("WeiterButton");
+            Ui.Pump(200);
+        }
+
         /// <summary>Answers the program's Save/Open file dialog with a file name.</summary>
         private static void ExpectFile(string path)
         {
@@ -31,18 +53,18 @@ namespace ValneTro.Tests
         {
             using (var app = new App())
             {
-                app.Offline();
+                Offline(app);
                 app.SetText("StandardWEinsSP1Eingabefeld", "150");
-                Assert.Equal(App.Txt(mainForm.textIndex.EinBereich), app.TextOf("WEinsBereichsaufteilungLabelEinBerZwBer"));
+                Assert.Equal(Txt(mainForm.textIndex.EinBereich), Text(app, "WEinsBereichsaufteilungLabelEinBerZwBer"));
                 app.SetText("StandardWEinsSP1Eingabefeld", "80");
-                Assert.Equal(App.Txt(mainForm.textIndex.ZweiBereiche), app.TextOf("WEinsBereichsaufteilungLabelEinBerZwBer"));
+                Assert.Equal(Txt(mainForm.textIndex.ZweiBereiche), Text(app, "WEinsBereichsaufteilungLabelEinBerZwBer"));
                 Assert.True(app.Get<bool>("bParameterWurdenVeraendertOhneZuSchreiben_g"));
                 Assert.Equal(SystemColors.ControlLightLight, app.Get<Button>("StandardParameterSchreibenButton").BackColor);
-                Assert.Equal("cm", app.TextOf("StandardWEinsSP1UnitLabel"));
+                Assert.Equal("cm", Text(app, "StandardWEinsSP1UnitLabel"));
                 app.Check("StandardWZweiBetriebsartBereichNurHauptachseButton");
-                Assert.Equal(App.Txt(mainForm.textIndex.Schutzfeld250), app.TextOf("StandardWZweiSP1RangeLabel"));
+                Assert.Equal(Txt(mainForm.textIndex.Schutzfeld250), Text(app, "StandardWZweiSP1RangeLabel"));
                 app.SetText("StandardWiederAnlaufTextbox", "30");
-                Assert.Equal("≈ 1 s", app.TextOf("StandardAutomWiederanlaufSekundenTextfeld"));
+                Assert.Equal("≈ 1 s", Text(app, "StandardAutomWiederanlaufSekundenTextfeld"));
                 bool handled = Ui.Run(() =>
                 {
                     Control box = Priv.Ctl(app.Form, "StandardWiederAnlaufTextbox");
@@ -60,17 +82,17 @@ namespace ValneTro.Tests
         {
             using (var app = new App(1))
             {
-                app.Offline();
+                Offline(app);
                 app.Click("DisplayInchAndFahrenheitToolStripMenuItem");
                 try
                 {
                     app.SetText("StandardWZweiSP2Eingabefeld", "80");
-                    Assert.Equal("cm (" + 31.5 + "\")", app.TextOf("StandardWZweiSP2UnitLabel"));
+                    Assert.Equal("cm (" + 31.5 + "\")", Text(app, "StandardWZweiSP2UnitLabel"));
                     app.Check("StandardWEinsBetriebsartBereichNurHauptachseButton");
-                    Assert.Equal(App.Txt(mainForm.textIndex.Schutzfeld250MitZoll, 1), app.TextOf("StandardWEinsSP1RangeLabel"));
+                    Assert.Equal(mainForm.textArray[1, (int)mainForm.textIndex.Schutzfeld250MitZoll], Text(app, "StandardWEinsSP1RangeLabel"));
                     app.Check("ExpertenWEinsWZweiTempKompEingabe_RadioButton");
                     app.SetText("ExpertenWEinsWZweiTempKompensationEingabefeld", "-5");
-                    Assert.EndsWith("°C (23 °F)", app.TextOf("ExpertenWEinsWZweiTempKompEingabe_RadioButton"));
+                    Assert.EndsWith("°C (23 °F)", Text(app, "ExpertenWEinsWZweiTempKompEingabe_RadioButton"));
                 }
                 finally
                 {
@@ -84,7 +106,7 @@ namespace ValneTro.Tests
         {
             using (var app = new App())
             {
-                app.Offline();
+                Offline(app);
                 TabControl tabs = app.Get<TabControl>("tabControl1");
                 Ui.Run(() => tabs.SelectedIndex = 2);
                 Assert.Equal(1, Ui.Run(() => tabs.SelectedIndex));
@@ -92,11 +114,11 @@ namespace ValneTro.Tests
                 Assert.Equal(2, Ui.Run(() => tabs.SelectedIndex));
                 DialogWatcher.Take();
                 app.Check("ExpertenWEinsWZweiTempKompNTC_RadioButton");
-                Assert.Contains(DialogWatcher.Take(), s => s.StartsWith("InfoFormVariableSize") && s.Contains(App.Txt(mainForm.textIndex.WarningConnectNTC).Split('\n')[0]));
+                Assert.Contains(DialogWatcher.Take(), s => s.StartsWith("InfoFormVariableSize") && s.Contains(Txt(mainForm.textIndex.WarningConnectNTC).Split('\n')[0]));
                 Assert.True(app.Get<bool>("bTempHandlingChanged"));
                 app.Click("expertenmodusAktivierenToolStripMenuItem");
                 Assert.Equal(1, Ui.Run(() => tabs.SelectedIndex));
-                Assert.Equal(App.Txt(mainForm.textIndex.ExpertenmodusAkt), Ui.Run(() => Priv.Item(app.Form, "expertenmodusAktivierenToolStripMenuItem").Text));
+                Assert.Equal(Txt(mainForm.textIndex.ExpertenmodusAkt), Ui.Run(() => Priv.Item(app.Form, "expertenmodusAktivierenToolStripMenuItem").Text));
             }
         }
 
@@ -110,10 +132,10 @@ namespace ValneTro.Tests
                 DialogWatcher.Take();
                 app.SetText("StandardWEinsSP1Eingabefeld", "77");
                 app.Click("StandardParameterLesenButton");
-                Assert.Equal("100", app.TextOf("StandardWEinsSP1Eingabefeld"));
-                Assert.Equal("✓", app.TextOf("ExpertenParameterLesenButton"));
+                Assert.Equal("100", Text(app, "StandardWEinsSP1Eingabefeld"));
+                Assert.Equal("✓", Text(app, "ExpertenParameterLesenButton"));
                 Ui.Pump(3500);
-                Assert.Equal(App.Txt(mainForm.textIndex.WandlerdatenLesen), app.TextOf("ExpertenParameterLesenButton"));
+                Assert.Equal(Txt(mainForm.textIndex.WandlerdatenLesen), Text(app, "ExpertenParameterLesenButton"));
                 Assert.Empty(DialogWatcher.Take());
             }
         }
@@ -141,8 +163,8 @@ namespace ValneTro.Tests
                 int[] p = DeviceParameters(app);
                 Assert.Equal(new[] { 80, 30, 2, 27, 131 }, new[] { p[16], p[8], p[48], p[49], p[51] });
                 Assert.NotEqual(new int[10], p.Skip(54).ToArray());
-                Assert.Equal("✓", app.TextOf("ExpertenParameterSchreibenButton"));
-                Assert.Equal("≈ " + 1.5 + " s", app.TextOf("StandardAutomWiederanlaufSekundenTextfeld"));
+                Assert.Equal("✓", Text(app, "ExpertenParameterSchreibenButton"));
+                Assert.Equal("≈ " + 1.5 + " s", Text(app, "StandardAutomWiederanlaufSekundenTextfeld"));
                 Assert.False(app.Get<bool>("bParameterWurdenVeraendertOhneZuSchreiben_g"));
             }
         }
@@ -157,7 +179,7 @@ namespace ValneTro.Tests
                 app.Click("expertenmodusAktivierenToolStripMenuItem");
                 DialogWatcher.Take();
                 app.Click("ExpertenWEinsWZweiTempKompNTC_ErsatzLabel");
-                Assert.Equal(App.Txt(mainForm.textIndex.NTCExtern) + "  21 °C", app.TextOf("ExpertenWEinsWZweiTempKompNTC_ErsatzLabel"));
+                Assert.Equal(Txt(mainForm.textIndex.NTCExtern) + "  21 °C", Text(app, "ExpertenWEinsWZweiTempKompNTC_ErsatzLabel"));
                 Assert.Contains("order 29", device.Log);
             }
         }
@@ -175,7 +197,7 @@ namespace ValneTro.Tests
                 Assert.Equal(129, DeviceParameters(app)[4]);
                 DialogWatcher.Take();
                 app.Click("wandler2AbmeldenToolStripMenuItem");
-                Assert.Contains(DialogWatcher.Take(), s => s.Contains(App.Txt(mainForm.textIndex.Wandler2AnmeldenMeldung).Split('\n')[0]));
+                Assert.Contains(DialogWatcher.Take(), s => s.Contains(Txt(mainForm.textIndex.Wandler2AnmeldenMeldung).Split('\n')[0]));
                 app.Click("StandardParameterSchreibenButton");
                 Assert.Equal(1, DeviceParameters(app)[4]);
             }
@@ -184,11 +206,11 @@ namespace ValneTro.Tests
         [Fact]
         public void ParameterFileIsSavedAndOpenedAgain()
         {
-            string file = Path.Combine(Repo.Temp, "params-test.garsaza");
+            string file = Path.Combine(Path.GetTempPath(), "params-test.garsaza");
             File.Delete(file);
             using (var app = new App())
             {
-                app.Offline();
+                Offline(app);
                 app.SetText("StandardWEinsSP1Eingabefeld", "90");
                 ExpectFile(file);
                 app.Click("benutzerdatenSpeichernUnterToolStripMenuItem");
@@ -199,7 +221,7 @@ namespace ValneTro.Tests
                 ExpectFile(file);
                 app.Click("BenutzerdatenOeffnenToolStripMenuItem");
                 Ui.Pump(500);
-                Assert.Equal("90", app.TextOf("StandardWEinsSP1Eingabefeld"));
+                Assert.Equal("90", Text(app, "StandardWEinsSP1Eingabefeld"));
             }
         }
 
@@ -216,17 +238,17 @@ namespace ValneTro.Tests
         [InlineData("ExpertenWEinsWZweiTempKompensationEingabefeld", "51", 66)]
         public void SavingAnImplausibleValueShowsItsErrorAndWritesNoFile(string field, string text, int code)
         {
-            string file = Path.Combine(Repo.Temp, "params-bad.garsaza");
+            string file = Path.Combine(Path.GetTempPath(), "params-bad.garsaza");
             File.Delete(file);
             using (var app = new App())
             {
-                app.Offline();
+                Offline(app);
                 app.Check("ExpertenWEinsWZweiTempKompEingabe_RadioButton");
                 app.SetText(field, text);
                 DialogWatcher.Take();
                 ExpectFile(file);
                 app.Click("benutzerdatenSpeichernUnterToolStripMenuItem");
-                Assert.Contains(DialogWatcher.Take(), s => s.StartsWith("GarririxMessageBox") && s.Contains(App.Err(73) + "\n\n" + App.Err(code)));
+                Assert.Contains(DialogWatcher.Take(), s => s.StartsWith("GarririxMessageBox") && s.Contains(Err(73) + "\n\n" + Err(code)));
                 Assert.False(File.Exists(file));
             }
         }
@@ -240,11 +262,11 @@ namespace ValneTro.Tests
         [InlineData("ExpertenWEinsWZweiTempKompensationEingabefeld", "50", 49, 82)]
         public void SavingABoundaryValueStoresItsDeviceCode(string field, string text, int index, int stored)
         {
-            string file = Path.Combine(Repo.Temp, "params-edge.garsaza");
+            string file = Path.Combine(Path.GetTempPath(), "params-edge.garsaza");
             File.Delete(file);
             using (var app = new App())
             {
-                app.Offline();
+                Offline(app);
                 app.Check("ExpertenWEinsWZweiTempKompEingabe_RadioButton");
                 app.SetText(field, text);
                 ExpectFile(file);
@@ -257,18 +279,18 @@ namespace ValneTro.Tests
         [Fact]
         public void OpeningAnImplausibleFileShowsErrorAndKeepsTheFields()
         {
-            string file = Path.Combine(Repo.Temp, "params-open.garsaza");
+            string file = Path.Combine(Path.GetTempPath(), "params-open.garsaza");
             using (var app = new App())
             {
-                app.Offline();
+                Offline(app);
                 var lines = app.Get<int[]>("s32StandardParameters_a").Select(v => v.ToString()).ToArray();
                 lines[16] = "300";
                 File.WriteAllLines(file, lines);
                 DialogWatcher.Take();
                 ExpectFile(file);
                 app.Click("BenutzerdatenOeffnenToolStripMenuItem");
-                Assert.Contains(DialogWatcher.Take(), s => s.Contains(App.Err(74) + "\n\n" + App.Err(39)));
-                Assert.Equal("100", app.TextOf("StandardWEinsSP1Eingabefeld"));
+                Assert.Contains(DialogWatcher.Take(), s => s.Contains(Err(74) + "\n\n" + Err(39)));
+                Assert.Equal("100", Text(app, "StandardWEinsSP1Eingabefeld"));
             }
         }
 
@@ -282,7 +304,7 @@ namespace ValneTro.Tests
                 DialogWatcher.Take();
                 app.SetText("StandardWEinsSP2Eingabefeld", "260");
                 app.Click("StandardParameterSchreibenButton");
-                Assert.Contains(DialogWatcher.Take(), s => s.Contains(App.Err(10) + "\n\n" + App.Err(40)));
+                Assert.Contains(DialogWatcher.Take(), s => s.Contains(Err(10) + "\n\n" + Err(40)));
                 Assert.DoesNotContain("order 3 ", device.Log);
                 Assert.Equal(150, DeviceParameters(app)[17]);
             }

@@ -20,7 +20,7 @@ namespace ValneTro.Tests
                 app.LogIn(2, "Ebene2Std");
                 Ui.Run(() => Settings.Default.indxRTFString = 49);
                 Generate(app, "Max Muster", "Presse 4", "Stab 30 mm");
-                string text = app.TextOf("ProtokollRichTextBox");
+                string text = Ui.Run(() => app.Get<RichTextBox>("ProtokollRichTextBox").Text);
                 string fingerprint = Ui.Run(() => Priv.Get<string>(Priv.Call(typeof(Security), "GetFingerPrint"), "fingerPrint"));
                 foreach (string s in new[] { "VTS-2024-0001-000123", "Max Muster", "Presse 4", "Stab 30 mm", fingerprint, "Temperaturkompensation" })
                 {
@@ -43,12 +43,12 @@ namespace ValneTro.Tests
             {
                 app.LogIn(2, "Ebene2Std");
                 DialogWatcher.Take();
-                string before = app.TextOf("ProtokollRichTextBox");
+                string before = Ui.Run(() => app.Get<RichTextBox>("ProtokollRichTextBox").Text);
                 Generate(app, name);
                 var seen = DialogWatcher.Take();
                 Assert.Single(seen, s => s.StartsWith("GarririxTextBox"));
-                Assert.Contains(seen, s => s.StartsWith("GarririxMessageBox") && s.Contains(App.Err(error)));
-                Assert.Equal(before, app.TextOf("ProtokollRichTextBox"));
+                Assert.Contains(seen, s => s.StartsWith("GarririxMessageBox") && s.Contains(mainForm.sErrorMessages[0, error]));
+                Assert.Equal(before, Ui.Run(() => app.Get<RichTextBox>("ProtokollRichTextBox").Text));
                 Assert.False(Ui.Run(() => app.Get<Button>("ProtokollSpeichernUnterButton").Enabled));
             }
         }
@@ -57,7 +57,7 @@ namespace ValneTro.Tests
         public void ProtocolIsSavedOpenedAgainAndPrintedToThePdfPrinter()
         {
             EnsurePdfPrinter();
-            string sip = Path.Combine(Repo.Temp, "valnetro-protocol-test.sip");
+            string sip = Path.Combine(Path.GetTempPath(), "valnetro-protocol-test.sip");
             File.Delete(sip);
             string pdfDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             Directory.CreateDirectory(pdfDir);
@@ -98,7 +98,7 @@ namespace ValneTro.Tests
         [Fact]
         public void SupportMailGoesToTheOutboxWithTheScreenshots()
         {
-            string outbox = Path.Combine(Repo.Temp, "outbox");
+            string outbox = Path.Combine(Path.GetTempPath(), "valnetro-outbox-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("VALNETRO_OUTBOX", outbox);
             using (var device = new Device())
             using (var app = new App())
@@ -149,8 +149,8 @@ namespace ValneTro.Tests
                 app.Click("rEADPROTOCOLSToolStripMenuItem");
                 Ui.Pump(300);
                 Assert.Equal(new[] { "5:  02.02.2024 11:00:00", "4:  01.02.2024 10:00:00" }, items.Take(2));
-                Assert.Equal("older protocol", app.TextOf("ProtokollRichTextBox").Trim());
-                Assert.Equal("ProtokollTab", app.Tab);
+                Assert.Equal("older protocol", Ui.Run(() => app.Get<RichTextBox>("ProtokollRichTextBox").Text.Trim()));
+                Assert.Equal("ProtokollTab", Ui.Run(() => app.Get<TabControl>("tabControl1").SelectedTab.Name));
             }
         }
 
@@ -174,8 +174,12 @@ namespace ValneTro.Tests
                     Priv.Get<Button>(f, "OK_Button").PerformClick();
                 });
             }
-            app.Open("ProtokollTab");
-            Ui.Run(() => Priv.Call(app.Get<Button>("ProtokollErzeugenButton"), "OnClick", EventArgs.Empty));
+            int tab = app.Get<int>("s32TabIndexProtokoll");
+            Ui.Run(() =>
+            {
+                Priv.Get<TabControl>(app.Form, "tabControl1").SelectedIndex = tab;
+                Priv.Call(Priv.Get<Button>(app.Form, "ProtokollErzeugenButton"), "OnClick", EventArgs.Empty);
+            });
             Ui.Pump(300);
         }
 

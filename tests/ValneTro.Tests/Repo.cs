@@ -3,16 +3,15 @@ using System.IO;
 
 namespace ValneTro.Tests
 {
-    /// <summary>Where the checkout is, and the folder of this run for the files the tests write.</summary>
+    /// <summary>Where the checkout and its build outputs are.</summary>
     internal static class Repo
     {
         internal static readonly string Root = FindRoot();
 
-        /// <summary>
-        /// A folder of this run only: other runs' files and whatever else lies in the shared temp
-        /// folder stay out of the program's file dialogs.
-        /// </summary>
-        internal static readonly string Temp = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "valnetro-tests-" + Guid.NewGuid().ToString("N"))).FullName;
+        internal static string Configuration
+        {
+            get { return Environment.GetEnvironmentVariable("VALNETRO_CONFIGURATION") ?? "Release"; }
+        }
 
         private static string FindRoot()
         {

@@ -18,7 +18,13 @@ namespace ValneTro.Tests
         {
             app.LogInLevel3();
             DialogWatcher.Take();
-            app.Open(tab);
+            Ui.Run(() => app.Get<TabControl>("tabControl1").SelectedTab = app.Get<TabPage>(tab));
+            Ui.Pump(200);
+        }
+
+        private static string Text(App app, string box)
+        {
+            return Ui.Run(() => app.Get<RichTextBox>(box).Text);
         }
 
         /// <summary>The runs of the box written in red, joined by "|".</summary>
@@ -31,6 +37,11 @@ namespace ValneTro.Tests
                 red += box.SelectionColor.ToArgb() == Color.Red.ToArgb() && box.SelectedText != "\n" ? box.SelectedText : "|";
             }
             return Regex.Replace(red, @"\|+", "|").Trim('|');
+        }
+
+        private static int Count(string text, string part)
+        {
+            return Regex.Matches(text, Regex.Escape(part)).Count;
         }
 
         /// <summary>
@@ -85,11 +96,11 @@ namespace ValneTro.Tests
             {
                 Open(app, "SystemTestTab");
                 app.Click("AutomVerstButton");
-                string text = app.TextOf(Box);
+                string text = Text(app, Box);
                 Assert.Contains("W1   1\tW2   1\t\t1,20 V\t122\t\t1,20 V\t122", text);
                 Assert.Contains("W1   10\tW2   10\t\t2,11 V\t215", text);
                 Assert.Equal("", Ui.Run(() => Red(app.Get<RichTextBox>(Box))));
-                Assert.Equal(11, device.Count("order 3 SET_PARAMETERS"));
+                Assert.Equal(11, Count(device.Log, "order 3 SET_PARAMETERS"));
                 Assert.Equal(5, app.Get<int[]>("s32ParametersOfCurrentDevice_ag")[19]);
             }
         }
@@ -102,9 +113,9 @@ namespace ValneTro.Tests
             {
                 Open(app, "SystemTestTab");
                 app.Click("AutomIntensButton");
-                string text = app.TextOf(Box);
+                string text = Text(app, Box);
                 Assert.Contains("W1max\t\tW2max\t\t215\t215\nW1hoch\t\tW2hoch\t\t185\t185\nW1mittel\t\tW2mittel\t\t100\t100\nW1klein\t\tW2klein\t\t35\t35", text);
-                Assert.Equal(5, device.Count("order 3 SET_PARAMETERS"));
+                Assert.Equal(5, Count(device.Log, "order 3 SET_PARAMETERS"));
                 Assert.Equal(2, app.Get<int[]>("s32ParametersOfCurrentDevice_ag")[27]);
             }
         }
@@ -144,13 +155,13 @@ namespace ValneTro.Tests
             using (var app = new App())
             {
                 Open(app, "SystemTestTab");
-                int reads = device.Count("order 29 GET_MEM_DATA");
+                int logged = device.Log.Length;
                 app.Click("LeseWandlerWerteButton");
-                string text = app.TextOf(Box);
+                string text = Text(app, Box);
                 Assert.Contains("µC1:\n00: B6 64 08 05 05 14 78 64\n", text);
                 Assert.Contains("µC2:\n00: B6 64 08 05 05 14 78 64\n", text);
                 Assert.Contains("W2 Testecho:\t\t1,78 V\t182\nW2 Sendespannung:\t100\nW2 Nachschwingzeit:\t8\n", text);
-                Assert.Equal(reads + 6, device.Count("order 29 GET_MEM_DATA"));
+                Assert.Equal(6, Count(device.Log.Substring(logged), "order 29 GET_MEM_DATA"));
             }
         }
 
@@ -164,7 +175,7 @@ namespace ValneTro.Tests
                     Open(app, "SystemTestTab");
                 }
                 app.Click("LeseWandlerWerteButton");
-                Assert.Equal("µC1:\n\nError. BreakupFlag: 2", app.TextOf(Box));
+                Assert.Equal("µC1:\n\nError. BreakupFlag: 2", Text(app, Box));
             }
         }
 
@@ -176,10 +187,10 @@ namespace ValneTro.Tests
             {
                 Open(app, "SystemTestTab");
                 app.Click("SystemTestLeseAlarmButton");
-                Assert.Equal("Status / Alarme:\n00: FF 01\nERR_FLAG_TESTECHO_AMP\n", app.TextOf(Box));
+                Assert.Equal("Status / Alarme:\n00: FF 01\nERR_FLAG_TESTECHO_AMP\n", Text(app, Box));
                 Assert.Equal("ERR_FLAG_TESTECHO_AMP", Ui.Run(() => Red(app.Get<RichTextBox>(Box))));
                 app.Click("ReadErrorCodesButton");
-                string text = app.TextOf(Box);
+                string text = Text(app, Box);
                 Assert.StartsWith("Fehlerstatus lesen...\n0x21 0x00 \nFehler Kanal 1:  Das Gerät meldet einen fatalen Fehler.", text);
                 Assert.Contains("Fehler Kanal 2:  Es liegt kein Fehler vor.", text);
                 Assert.Contains("order 29 GET_MEM_DATA", device.Log.Substring(device.Log.LastIndexOf("order 7 ")));
@@ -207,7 +218,7 @@ namespace ValneTro.Tests
                     Send(app, int.Parse(order), address);
                     Assert.Contains("order " + order + " ", device.Log);
                 }
-                string text = app.TextOf("receivedDataRichTextBox");
+                string text = Text(app, "receivedDataRichTextBox");
                 foreach (string part in expected.Split('|'))
                 {
                     Assert.Contains(part, text);
@@ -228,11 +239,11 @@ namespace ValneTro.Tests
                 for (int n = 0; n < 12; n++)
                 {
                     app.Click("toolStripMenuItem" + items[n]);
-                    string text = app.TextOf("ProtokollRichTextBox");
+                    string text = Text(app, "ProtokollRichTextBox");
                     Assert.Contains("History-Adresse im Flash \t0x" + (0xC000 + 64 * n).ToString("x"), text);
                     Assert.Contains(n == 0 ? "Schutzfeld\t100 cm \t100 cm" : "Schutzfeld\t255 cm", text);
                 }
-                Assert.Equal("ProtokollTab", app.Tab);
+                Assert.Equal("ProtokollTab", Ui.Run(() => app.Get<TabControl>("tabControl1").SelectedTab.Name));
                 Assert.True(Ui.Run(() => app.Get<Button>("ProtokollDruckenButton").Enabled));
             }
         }
@@ -327,7 +338,7 @@ namespace ValneTro.Tests
                 Assert.Contains(seen, s => s.StartsWith("changeLanguageForm: "));
                 Assert.Contains(seen, s => s.Contains("The serial number could not be read from the connected device!"));
                 Assert.Equal(0, app.Get<int>("s32language_g"));
-                Assert.Equal(App.Txt(mainForm.textIndex.Anmelden), app.Get<Button>("AnmeldenButton").Text);
+                Assert.Equal(mainForm.textArray[0, (int)mainForm.textIndex.Anmelden], app.Get<Button>("AnmeldenButton").Text);
             }
         }
 
@@ -355,10 +366,11 @@ namespace ValneTro.Tests
                 app.Click("einzelnerTeilnehmerToolStripMenuItem");
                 app.Click("gesamterBusToolStripMenuItem1");
                 Assert.Contains(DialogWatcher.Take(), s => s.StartsWith("GarririxIntDropDownAndDecision: Einzelnen Slave zurücksetzen"));
-                Assert.Equal(writesToSlave1, device.Count("order 3 SET_PARAMETERS addr 1"));
-                Assert.Equal(1, device.Count("order 3 SET_PARAMETERS addr 0"));
-                Assert.Equal(1, device.Count("order 3 SET_PARAMETERS addr 2"));
-                Assert.EndsWith("order 2 GET_PARAMETERS addr 223", device.Log.Trim());
+                string log = device.Log;
+                Assert.Equal(writesToSlave1, Count(log, "order 3 SET_PARAMETERS addr 1 "));
+                Assert.Equal(1, Count(log, "order 3 SET_PARAMETERS addr 0 "));
+                Assert.Equal(1, Count(log, "order 3 SET_PARAMETERS addr 2 "));
+                Assert.EndsWith("order 2 GET_PARAMETERS addr 223 framing new", log.Trim());
             }
         }
     }

@@ -11,14 +11,13 @@ namespace ValneTro.Tests
     /// </summary>
     public class SetupNetTests
     {
-        private static readonly string Bin = Path.Combine(Repo.Root, "001_SetupNet", "bin", "Release", "net48");
-
         private static string RunSetupNet(string lang)
         {
-            string exe = Path.Combine(Bin, "SetupNet.exe");
+            string root = Repo.Root;
+            string exe = Path.Combine(root, "001_SetupNet", "bin", Repo.Configuration, "net48", "SetupNet.exe");
             string log = Path.GetTempFileName();
             var psi = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false };
-            psi.EnvironmentVariables["PATH"] = Path.Combine(Repo.Root, "stubs", "msiexec") + ":" + Environment.GetEnvironmentVariable("PATH");
+            psi.EnvironmentVariables["PATH"] = Path.Combine(root, "stubs", "msiexec") + ":" + Environment.GetEnvironmentVariable("PATH");
             psi.EnvironmentVariables["MSIEXEC_LOG"] = log;
             psi.EnvironmentVariables["LANG"] = lang;
             psi.EnvironmentVariables["LC_ALL"] = lang;
@@ -42,7 +41,7 @@ namespace ValneTro.Tests
         [InlineData("en_US.UTF-8", false)]
         public void InstallerIsStartedWithThePackageAndTheGermanTransformOnlyForGerman(string lang, bool german)
         {
-            string msi = Path.Combine(Bin, "ValneTro_V1_60_offline_installer_x86x64.msi");
+            string msi = Path.Combine(Repo.Root, "001_SetupNet", "bin", Repo.Configuration, "net48", "ValneTro_V1_60_offline_installer_x86x64.msi");
             string expected = "[/i][" + msi + "]" + (german ? "[TRANSFORMS=:de.mst]" : "");
             Assert.Equal(expected, RunSetupNet(lang));
         }

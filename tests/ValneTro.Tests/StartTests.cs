@@ -10,10 +10,11 @@ namespace ValneTro.Tests
         {
             using (var app = new App())
             {
-                Assert.Equal("AnmeldenTabPage", app.Tab);
-                Assert.Equal(7, Ui.Run(() => app.Get<TabControl>("tabControl1").TabPages.Count));
+                TabControl tabs = app.Get<TabControl>("tabControl1");
+                Assert.Equal("AnmeldenTabPage", Ui.Run(() => tabs.SelectedTab.Name));
+                Assert.Equal(7, Ui.Run(() => tabs.TabPages.Count));
                 Assert.Equal(-1, app.Level);
-                Assert.Equal(App.Txt(mainForm.textIndex.Anmelden), app.Get<Button>("AnmeldenButton").Text);
+                Assert.Equal(mainForm.textArray[0, (int)mainForm.textIndex.Anmelden], app.Get<Button>("AnmeldenButton").Text);
             }
         }
     }

@@ -126,45 +126,6 @@ namespace ValneTro.Tests
             get { return Get<int>("globalLevel_g"); }
         }
 
-        /// <summary>"Offline", then "weiter" on the An-/Abmelden tab (level 0).</summary>
-        internal void Offline()
-        {
-            Check("OfflineRadioButton");
-            Click("WeiterButton");
-            Ui.Pump(200);
-        }
-
-        /// <summary>Selects a tab page of the main window by its name, as a user clicks its tab.</summary>
-        internal void Open(string tabPage)
-        {
-            Ui.Run(() => Priv.Get<TabControl>(Form, "tabControl1").SelectedTab = Priv.Get<TabPage>(Form, tabPage));
-            Ui.Pump(300);
-        }
-
-        /// <summary>Name of the selected tab page.</summary>
-        internal string Tab
-        {
-            get { return Ui.Run(() => Priv.Get<TabControl>(Form, "tabControl1").SelectedTab.Name); }
-        }
-
-        /// <summary>Text of a control of the main window.</summary>
-        internal string TextOf(string name)
-        {
-            return Ui.Run(() => Priv.Ctl(Form, name).Text);
-        }
-
-        /// <summary>German text of error message n (as Error.ShowError shows it).</summary>
-        internal static string Err(int n)
-        {
-            return mainForm.getErrorMessage(0, n);
-        }
-
-        /// <summary>A text of the program's text table, German unless another language is given.</summary>
-        internal static string Txt(mainForm.textIndex index, int language = 0)
-        {
-            return mainForm.textArray[language, (int)index];
-        }
-
         public void Dispose()
         {
             Ui.Run(() =>

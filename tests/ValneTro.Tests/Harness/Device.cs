@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Text.RegularExpressions;
 using System.Threading;
 
 namespace ValneTro.Tests
@@ -47,14 +46,6 @@ namespace ValneTro.Tests
                     return reader.ReadToEnd();
                 }
             }
-        }
-
-        /// <summary>
-        /// How often the log holds the text as whole words ("addr 1" does not count "addr 143").
-        /// </summary>
-        internal int Count(string text)
-        {
-            return Regex.Matches(Log, Regex.Escape(text) + @"\b").Count;
         }
 
         public void Dispose()

@@ -16,7 +16,7 @@ namespace ValneTro.Tests
         private static readonly List<KeyValuePair<string, Action<Form>>> answers_g = new List<KeyValuePair<string, Action<Form>>>();
         private static readonly HashSet<Form> handled_g = new HashSet<Form>();
         /// <summary>Form types that are left alone (main windows, the search splash).</summary>
-        private static readonly HashSet<string> ignored_g = new HashSet<string> { "mainForm", "startupPicture" };
+        internal static readonly HashSet<string> Ignored = new HashSet<string> { "mainForm", "startupPicture" };
         private static Timer timer_g;
 
         internal static void Start()
@@ -100,7 +100,7 @@ namespace ValneTro.Tests
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
                     string type = form.GetType().Name;
-                    if (!form.Visible || ignored_g.Contains(type) || handled_g.Contains(form))
+                    if (!form.Visible || Ignored.Contains(type) || handled_g.Contains(form))
                     {
                         continue;
                     }
@@ -120,8 +120,14 @@ namespace ValneTro.Tests
                             answers_g.RemoveAt(i);
                         }
                     }
-                    // The answer runs after this tick, so a dialog it opens in turn is answered too.
-                    form.BeginInvoke(answer ?? (f => f.Close()), form);
+                    if (answer != null)
+                    {
+                        answer(form);
+                    }
+                    else
+                    {
+                        form.Close();
+                    }
                 }
                 handled_g.RemoveWhere(f => f.IsDisposed || !f.Visible);
             }
