@@ -31,14 +31,20 @@ namespace ValneTro.Tests
             Ui.Pump(200);
         }
 
-        /// <summary>Answers the program's Save/Open file dialog with a file name.</summary>
+        /// <summary>
+        /// Answers the program's Save/Open file dialog: into the file's folder first (the dialog
+        /// starts in the last folder used, which may no longer exist), then the file name.
+        /// </summary>
         private static void ExpectFile(string path)
         {
             DialogWatcher.Expect("DialogForm", f =>
             {
                 object owner = Priv.Get<object>(f, "owner");
-                Priv.Get<ComboBox>(owner, "fileNameComboBox").Text = path;
-                Priv.Get<Button>(owner, "openSaveButton").PerformClick();
+                foreach (string text in new[] { Path.GetDirectoryName(path), path })
+                {
+                    Priv.Get<ComboBox>(owner, "fileNameComboBox").Text = text;
+                    Priv.Get<Button>(owner, "openSaveButton").PerformClick();
+                }
             });
         }
 

@@ -183,12 +183,18 @@ namespace ValneTro.Tests
             Ui.Pump(300);
         }
 
-        /// <summary>Types the file name into Mono's file dialog and clicks Save/Open.</summary>
+        /// <summary>
+        /// Types the file's folder, then the file name into Mono's file dialog, each with Save/Open
+        /// (the dialog starts in the last folder used, which may no longer exist).
+        /// </summary>
         private static void FileDialog(Form f, string path, string button)
         {
             ComboBox name = DialogWatcher.All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-            name.Text = path;
-            DialogWatcher.Click(f, button);
+            foreach (string text in new[] { Path.GetDirectoryName(path), path })
+            {
+                name.Text = text;
+                DialogWatcher.Click(f, button);
+            }
         }
 
         /// <summary>A running CUPS with the cups-pdf printer "PDF" as default, as .ci/run sets it up.</summary>
