@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -8,9 +9,9 @@ using Xunit;
 namespace ValneTro.Tests
 {
     /// <summary>
-    /// Jobs of the An-/Abmelden tab and the program's life cycle (JOBS.md 3-10, 46): exit,
+    /// Jobs of the An-/Abmelden tab and the program's life cycle (JOBS.md 3-10, 46, 47): exit,
     /// automatic log-off, access mode, log-in, forced password change, reset to delivery state,
-    /// "weiter", log-off and the info dialog.
+    /// "weiter", log-off, the info dialog and the website.
     /// </summary>
     public class LoginTabTests
     {
@@ -298,6 +299,27 @@ namespace ValneTro.Tests
                 string info = DialogWatcher.Take().Single(s => s.StartsWith("InfoForm"));
                 Assert.Contains("1.60.0.9 RELEASE", info);
                 Assert.Equal(loggedIn, info.Contains("GarsaZa_uC1_FW_1."));
+            }
+        }
+
+        // Job 47: the browser stand-in (stubs/browser) on PATH records the address.
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        public void WebsiteMenuStartsTheBrowserWithTheAddress(int language)
+        {
+            string log = Path.GetTempFileName();
+            Environment.SetEnvironmentVariable("IEXPLORE_LOG", log);
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(Repo.Root, "stubs", "browser") + ":" + Environment.GetEnvironmentVariable("PATH"));
+            using (var app = new App(language))
+            {
+                app.Click("wwwmayserToolStripMenuItem");
+                for (int i = 0; i < 50 && new FileInfo(log).Length == 0; i++)
+                {
+                    Ui.Pump(100);
+                }
+                Assert.Equal("[http://www.sensors.example]", File.ReadAllText(log).Trim());
+                Assert.True(Ui.Run(() => app.Form.Visible && !app.Form.IsDisposed));
             }
         }
     }
