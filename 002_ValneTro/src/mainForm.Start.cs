@@ -38,9 +38,10 @@ namespace ValneTro
             tabControl1.TabPages.Remove(TempTabPage);
 
             components = new System.ComponentModel.Container();
-            // Checks the idle time every second for the automatic log-off.
+            // Checks the idle time every five seconds for the automatic log-off: longer than its
+            // one-second wait, so a log-off is done before the next check could start another.
             myTimeout_g = new System.Windows.Forms.Timer(components);
-            myTimeout_g.Interval = 1000;
+            myTimeout_g.Interval = 5000;
             myTimeout_g.Tick += new System.EventHandler(myTimeout_g_Tick);
             // One-shot: the tick handler stops it after resetting the check marks of the read and
             // write buttons.

@@ -858,10 +858,12 @@ namespace ValneTro
 
         private void tabControl1_Selecting( object sender, TabControlCancelEventArgs e )
         {
-            // Until login, every selection attempt is redirected to the login tab.
+            // Until login, every selection attempt is redirected to the login tab; the selection
+            // of another tab is cancelled (the log-off's own switch to the login tab goes through).
             if( globalLevel_g == -1 )
             {
                 tabControl1.SelectedIndex = s32TabIndexAnmelden;
+                e.Cancel = e.TabPageIndex != s32TabIndexAnmelden;
                 Refresh();
             }
             else

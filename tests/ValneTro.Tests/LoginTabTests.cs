@@ -71,7 +71,8 @@ namespace ValneTro.Tests
             }
         }
 
-        // Job 4: the timer asks the idle stand-in every second; the offset adds idle time.
+        // Job 4: the timer asks the idle stand-in every five seconds; the offset adds idle time.
+        // The pump spans two checks after the log-off, which shows its error 29 once.
         [Theory]
         [InlineData(1, 300000, true)]
         [InlineData(1, 0, false)]
@@ -94,7 +95,7 @@ namespace ValneTro.Tests
                 try
                 {
                     Environment.SetEnvironmentVariable("VALNETRO_IDLE_OFFSET_MS", offset.ToString());
-                    Ui.Pump(3000);
+                    Ui.Pump(12000);
                 }
                 finally
                 {
@@ -102,7 +103,7 @@ namespace ValneTro.Tests
                 }
                 var seen = DialogWatcher.Take();
                 Assert.Equal(loggedOff ? -1 : level, app.Level);
-                Assert.Equal(loggedOff, seen.Any(s => s.Contains(E(29))));
+                Assert.Equal(loggedOff ? 1 : 0, seen.Count(s => s.Contains(E(29))));
             }
         }
 
@@ -192,6 +193,30 @@ namespace ValneTro.Tests
                 var seen = Login(app, 1, "Ebene1Std");
                 Assert.Contains(seen, s => s.Contains(E(5)));
                 Assert.Equal(-1, app.Level);
+            }
+        }
+
+        // Job 6: a click on a grey tab before log-in.
+        [Fact]
+        public void TabClickBeforeLoginKeepsTheLoginPageAndLoginStillWorks()
+        {
+            using (var device = new Device())
+            using (var app = new App())
+            {
+                var tabs = app.Get<TabControl>("tabControl1");
+                Ui.Run(() =>
+                {
+                    Rectangle tab = tabs.GetTabRect(1);
+                    Priv.Call(tabs, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, tab.X + 5, tab.Y + 5, 0));
+                });
+                Ui.Pump(200);
+                Assert.Equal(0, Ui.Run(() => tabs.SelectedIndex));
+                app.LogIn(1, "Ebene1Std");
+                Assert.Equal(1, app.Level);
+                // The log-off from another tab (as the idle log-off does) still shows the log-in page.
+                Ui.Run(() => tabs.SelectedIndex = 1);
+                Ui.Run(() => Priv.Call(app.Form, "Abmelden"));
+                Assert.Equal(0, Ui.Run(() => tabs.SelectedIndex));
             }
         }
 
