@@ -216,9 +216,9 @@ namespace ValneTro
                         {
                             for (int i = 0; i < tempIntArray.Length; i++)
                             {
-                                // The reply holds 20-character records. For each device counted,
-                                // the first 19 characters of its record are shown.
-                                parentForm_i.receivedDataRichTextBox.AppendText(Convert.ToString(tempIntArray[i]) + "\t" + tempString.Substring(i * 20, 19) + "\n");
+                                // The reply holds 20-character records, one per address. For each
+                                // device counted, the first 19 characters of its address's record are shown.
+                                parentForm_i.receivedDataRichTextBox.AppendText(Convert.ToString(tempIntArray[i]) + "\t" + tempString.Substring(tempIntArray[i] * 20, 19) + "\n");
                             }
                             parentForm_i.u8BusConfig = tempUInt8Array;
                         }

@@ -199,11 +199,13 @@ namespace ValneTro.Tests
 
         /// <summary>
         /// Debug_USB: every RequestPanel order, grouped as plain reads, teach/check orders, bus
-        /// orders (forced to Ignore-Address), orders with a dialog, and reads from an absent slave.
+        /// orders (forced to Ignore-Address; address 2 leaves a gap in the bus), orders with a dialog,
+        /// and reads from an absent slave.
         /// </summary>
         [Theory]
         [InlineData("1 2 6 7 17 19 21 23 27", 223, "GarsaZa_uC1_FW_1.5|1 2 3 1 1 1 255 1 254|253 0|Error uC1: 0 (0x00)|VTS-2024-0001-000123\n|\n\n255\n\n0 0 \n", "NULL")]
         [InlineData("9 10 13 14 15 16 8", 223, "ACK \n\n\nACK \n\n\nError in ACK for DATA \n\n\nACK\n\n\nACK\n\n\nError in ACK for DATA \n\n\nACK\n", "returned Error")]
+        [InlineData("11 12 24", 2, "0\tVTS-2024-0001-00012\n2\tVTS-2024-0001-S0212\n", "ÿ")]
         [InlineData("11 12 24 28", 1, "Achtung: Momentan durch GUI nur mit Ignore-Address möglich!\nVTS-2024-0001-000123|VTS-2024-0001-S01123\n\n\nAchtung: Momentan durch GUI nur mit Ignore-Address möglich!\n0\tVTS-2024-0001-00012\n1\tVTS-2024-0001-S0112\n\n\nACK", "ÿ")]
         [InlineData("3 20 22 29 11 25 24", 223, "Data ACK\n\n\nData ACK\n\n\nData ACK\n\n\nµC1 Code \nAdresse: 0xc000\n1 2 3 1 1 1 255 1 254 |Data ACK\n\n\n0\tVTS-2024-0001-00012\n1\tVTS-2024-0001-S0212\n\n", "ÿ")]
         [InlineData("1 2 17", 5, "Error getFWVersionOfUSis2() returned NULL!|Error getParameters2() returned NULL!|Error getSerialNumber2() returned NULL!", "VTS")]
