@@ -117,7 +117,7 @@ namespace ValneTro
                         errorStatusForm.Enabled = false;   // for modeless display
                         errorStatusForm.Show();
                         // The loop keeps the message queue running while waiting, so the form is
-                        // fully painted before DrawToBitmap captures it.
+                        // fully painted before it is captured from the screen.
                         for (int i = 20; i > 0; i--)          // 20 * 100ms = 2s
                         {
                             Application.DoEvents();
@@ -126,7 +126,8 @@ namespace ValneTro
                         // Save screenshot
                         CreateScreenshotAndAddToAttachmentList(errorStatusForm, "ErrorStatus", attachments_list);
 
-                        // Close and wait to vanish
+                        // Close and wait to vanish (a disabled form ignores Close under Mono)
+                        errorStatusForm.Enabled = true;
                         errorStatusForm.Close();
                         // Refreshing after Close lets the area the form covered be repainted
                         // before the next capture.
@@ -150,6 +151,7 @@ namespace ValneTro
                         CreateScreenshotAndAddToAttachmentList(infoForm, "VersionInfo", attachments_list);
 
                         // Close and wait to vanish
+                        infoForm.Enabled = true;
                         infoForm.Close();
                         infoForm.Refresh();
                         Refresh();
@@ -291,9 +293,14 @@ namespace ValneTro
             // Capture whole window
             using (Bitmap controlBitmap_full = new Bitmap(window.Width, window.Height))
             {
-                // DrawToBitmap renders the whole window including its frame, so the bitmap is
-                // sized to the outer Width and Height and cropped afterwards.
-                window.DrawToBitmap(controlBitmap_full, new Rectangle(0, 0, window.Width, window.Height));
+                // The window's area is copied from the screen including its frame, so the bitmap
+                // is sized to the outer Width and Height and cropped afterwards. Pending paint
+                // messages are handled first, so a newly selected tab is on the screen.
+                Application.DoEvents();
+                using (Graphics screen = Graphics.FromImage(controlBitmap_full))
+                {
+                    screen.CopyFromScreen(window.Location, Point.Empty, window.Size);
+                }
 
                 // Get client size
                 Point screenPoint = window.PointToScreen(Point.Empty);

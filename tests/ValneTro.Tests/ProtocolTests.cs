@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -120,6 +122,42 @@ namespace ValneTro.Tests
                     byte[] bytes = File.ReadAllBytes(Path.Combine(dir, png + ".png"));
                     Assert.Equal("PNG", System.Text.Encoding.ASCII.GetString(bytes, 1, 3));
                 }
+                Assert.Equal(new[] { app.Form }, Ui.Run(() => Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray()));
+            }
+        }
+
+        // Offline the error status can't be read: the screenshots show the windows, and the
+        // captured Info window is closed again.
+        [Fact]
+        public void OfflineSupportMailCarriesRealScreenshotsAndLeavesOnlyTheMainWindow()
+        {
+            string outbox = Path.Combine(Path.GetTempPath(), "valnetro-outbox-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("VALNETRO_OUTBOX", outbox);
+            using (var app = new App())
+            {
+                app.Click("WeiterButton");
+                DialogWatcher.Expect("MessageBoxForm", f => DialogWatcher.Click(f, "Yes", "Ja"));
+                DialogWatcher.Expect("InfoForm", f => { });
+                app.Click("infoAnGarririxToolStripMenuItem");
+                DialogWatcher.Take();
+                string dir = Directory.GetDirectories(outbox).Single();
+                foreach (string png in new[] { "StandardParameters", "ExpertParameters", "Diagnostics", "VersionInfo" })
+                {
+                    // Colours inside the window, below the menu and the tab strip.
+                    var colours = new HashSet<int>();
+                    using (var bitmap = new Bitmap(Path.Combine(dir, png + ".png")))
+                    {
+                        for (int x = bitmap.Width / 10; x < bitmap.Width * 9 / 10; x += 4)
+                        {
+                            for (int y = bitmap.Height / 10; y < bitmap.Height * 8 / 10; y += 4)
+                            {
+                                colours.Add(bitmap.GetPixel(x, y).ToArgb());
+                            }
+                        }
+                    }
+                    Assert.True(colours.Count > 1, png);
+                }
+                Assert.Equal(new[] { app.Form }, Ui.Run(() => Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray()));
             }
         }
 
