@@ -72,7 +72,7 @@ namespace ValneTro.Tests
         }
 
         // Job 4: the timer asks the idle stand-in every five seconds; the offset adds idle time.
-        // The pump spans two checks after the log-off, which shows its error 29 once.
+        // The pump lasts past the next check after a log-off, so a second error 29 would be seen.
         [Theory]
         [InlineData(1, 300000, true)]
         [InlineData(1, 0, false)]
