@@ -357,8 +357,8 @@ namespace ValneTro {
             bothHashcodes_l = mySecurity_g.getBothPWfromUserCheckAndReturnHash(language_i, myParentForm_g);
             if (bothHashcodes_l.s32Success == 0) {
                 int lastSecLevel_l = mySecurity_g.getSecurityLevel();
-                // If the password writes fail after both logins succeed, no message is shown. The
-                // result still holds 0 from the level-2 login at that point.
+                // If the password writes fail after both logins succeed, an error is shown and -1
+                // is returned.
                 s32ReturnValue_l = logInWithoutMessages(language_i, 1, bothHashcodes_l.sPW1Old, ImageStatusStripLabel_i);
                 if (s32ReturnValue_l == 0) {
                     s32ReturnValue_l = logInWithoutMessages(language_i, 2, bothHashcodes_l.sPW2Old, ImageStatusStripLabel_i);
@@ -368,6 +368,10 @@ namespace ValneTro {
                             Error.ShowError(language_i, -1, 26, myParentForm_g,
                               myParentForm_g.getText(language_i, mainForm.textIndex.GarririxValneTro));
                             s32ReturnValue_l = 0;
+                        }
+                        else {
+                            s32ReturnValue_l = -1;
+                            Error.ShowError(language_i, -1, 15, myParentForm_g, "Error");
                         }
                     }
                     else if (s32ReturnValue_l == 8 || s32ReturnValue_l == 10) {
