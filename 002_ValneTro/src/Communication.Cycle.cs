@@ -162,10 +162,10 @@ namespace ValneTro
                             s32bytes_read += actualCOMport_g.Read(u8frameFromReader0, s32bytes_read, s32size1 - s32bytes_read);
                         }
 
-                        chartW2_i.Series.FindByName("Balken").Points[0].YValues[0] = u8frameArrayFromReader0ForBalken[0x32];
-                        chartW2_i.Series.FindByName("Balken").Points[1].YValues[0] = u8frameArrayFromReader0ForBalken[0x3C];
-                        chartW2_i.Series.FindByName("Balken").Points[2].YValues[0] = u8frameArrayFromReader0ForBalken[0x46];
-                        chartW2_i.Series.FindByName("Balken").Points[3].YValues[0] = u8frameArrayFromReader0ForBalken[0x50];
+                        chartW2_i.Series.FindByName("Balken").Points[0].YValues[0] = u8frameArrayFromReader1ForBalken[0x32];
+                        chartW2_i.Series.FindByName("Balken").Points[1].YValues[0] = u8frameArrayFromReader1ForBalken[0x3C];
+                        chartW2_i.Series.FindByName("Balken").Points[2].YValues[0] = u8frameArrayFromReader1ForBalken[0x46];
+                        chartW2_i.Series.FindByName("Balken").Points[3].YValues[0] = u8frameArrayFromReader1ForBalken[0x50];
 
                         // The W2 distance uses offset 0x05, which is one byte later than W1's, so
                         // it lies 19 bytes before the tail's end.
@@ -212,10 +212,10 @@ namespace ValneTro
                             s32bytes_read += actualCOMport_g.Read(u8frameFromReader0, s32bytes_read, s32size1 - s32bytes_read);
                         }
 
-                        chartW2_i.Series.FindByName("Balken").Points[0].YValues[0] = u8frameArrayFromReader0ForBalken[0x32];
-                        chartW2_i.Series.FindByName("Balken").Points[1].YValues[0] = u8frameArrayFromReader0ForBalken[0x3C];
-                        chartW2_i.Series.FindByName("Balken").Points[2].YValues[0] = u8frameArrayFromReader0ForBalken[0x46];
-                        chartW2_i.Series.FindByName("Balken").Points[3].YValues[0] = u8frameArrayFromReader0ForBalken[0x50];
+                        chartW2_i.Series.FindByName("Balken").Points[0].YValues[0] = u8frameArrayFromReader1ForBalken[0x32];
+                        chartW2_i.Series.FindByName("Balken").Points[1].YValues[0] = u8frameArrayFromReader1ForBalken[0x3C];
+                        chartW2_i.Series.FindByName("Balken").Points[2].YValues[0] = u8frameArrayFromReader1ForBalken[0x46];
+                        chartW2_i.Series.FindByName("Balken").Points[3].YValues[0] = u8frameArrayFromReader1ForBalken[0x50];
 
                         W2distanceLabel_i.Text = Convert.ToString(u8frameFromReader0[0x05 + s32number1]);
                                 // The baud rate is restored before the next request, which is sent
@@ -352,10 +352,10 @@ namespace ValneTro
                             s32bytes_read += actualCOMport_g.Read(u8frameFromReader0, s32bytes_read, s32size1 - s32bytes_read);
                         }
 
-                        chartW2_i.Series.FindByName("Balken").Points[0].YValues[0] = u8frameArrayFromReader0ForBalken[0x32];
-                        chartW2_i.Series.FindByName("Balken").Points[1].YValues[0] = u8frameArrayFromReader0ForBalken[0x3C];
-                        chartW2_i.Series.FindByName("Balken").Points[2].YValues[0] = u8frameArrayFromReader0ForBalken[0x46];
-                        chartW2_i.Series.FindByName("Balken").Points[3].YValues[0] = u8frameArrayFromReader0ForBalken[0x50];
+                        chartW2_i.Series.FindByName("Balken").Points[0].YValues[0] = u8frameArrayFromReader1ForBalken[0x32];
+                        chartW2_i.Series.FindByName("Balken").Points[1].YValues[0] = u8frameArrayFromReader1ForBalken[0x3C];
+                        chartW2_i.Series.FindByName("Balken").Points[2].YValues[0] = u8frameArrayFromReader1ForBalken[0x46];
+                        chartW2_i.Series.FindByName("Balken").Points[3].YValues[0] = u8frameArrayFromReader1ForBalken[0x50];
 
                         W2distanceLabel_i.Text = Convert.ToString(u8frameFromReader0[0x05 + s32number1]);
 
@@ -398,10 +398,10 @@ namespace ValneTro
                             s32bytes_read += actualCOMport_g.Read(u8frameFromReader0, s32bytes_read, s32size1 - s32bytes_read);
                         }
 
-                        chartW2_i.Series.FindByName("Balken").Points[0].YValues[0] = u8frameArrayFromReader0ForBalken[0x32];
-                        chartW2_i.Series.FindByName("Balken").Points[1].YValues[0] = u8frameArrayFromReader0ForBalken[0x3C];
-                        chartW2_i.Series.FindByName("Balken").Points[2].YValues[0] = u8frameArrayFromReader0ForBalken[0x46];
-                        chartW2_i.Series.FindByName("Balken").Points[3].YValues[0] = u8frameArrayFromReader0ForBalken[0x50];
+                        chartW2_i.Series.FindByName("Balken").Points[0].YValues[0] = u8frameArrayFromReader1ForBalken[0x32];
+                        chartW2_i.Series.FindByName("Balken").Points[1].YValues[0] = u8frameArrayFromReader1ForBalken[0x3C];
+                        chartW2_i.Series.FindByName("Balken").Points[2].YValues[0] = u8frameArrayFromReader1ForBalken[0x46];
+                        chartW2_i.Series.FindByName("Balken").Points[3].YValues[0] = u8frameArrayFromReader1ForBalken[0x50];
 
                         W2distanceLabel_i.Text = Convert.ToString(u8frameFromReader0[0x05 + s32number1]);
                                 actualCOMport_g.BaudRate = s32actualBaudrate;
