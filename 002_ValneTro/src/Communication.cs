@@ -94,7 +94,7 @@ namespace ValneTro
                             parentForm_i.receivedDataRichTextBox.AppendText(tempIntArray[i] + " ");
                         }
                         parentForm_i.receivedDataRichTextBox.AppendText("\n\n");
-                        parentForm_i.receivedDataRichTextBox.AppendText(ConvertStatusToString(tempIntArray));
+                        parentForm_i.receivedDataRichTextBox.AppendText(ConvertStatusToString(tempIntArray) ?? "");
                     }
                     else
                     {
@@ -698,7 +698,8 @@ namespace ValneTro
                 // dialog.
                 while (s32BreakupWhileFlag_g == 0)
                 {
-                    if (sendOrderToUSIS(26, s32Addr_i) == 0) //Echo Request ok
+                    int s32EchoOrderResult = sendOrderToUSIS(26, s32Addr_i);
+                    if (s32EchoOrderResult == 0) //Echo Request ok
                     {
                         //send number of paket that are going to be requested
                         if (sendByteAndCplToComPort(s32packets_i) == 0)
@@ -824,7 +825,7 @@ namespace ValneTro
                             s32BreakupWhileFlag_g = 3;
                         }
                     }
-                    else if (sendOrderToUSIS(26, s32Addr_i) == 4) //Wrong position
+                    else if (s32EchoOrderResult == 4) //Wrong position
                     {
                         Application.DoEvents();
                         System.Threading.Thread.Sleep(20);
