@@ -120,8 +120,8 @@ namespace ValneTro
 
             if (s32CurrentAuswahl_g == 54)
                 lineIndex *= 4;
-            // Unlike the other four columns, this handler leaves out the +1.
-            myParentForm_g.chart1.ChartAreas[0].CursorX.Position = lineIndex;
+            // Like the other four columns, this handler adds the +1.
+            myParentForm_g.chart1.ChartAreas[0].CursorX.Position = lineIndex + 1;
         }
 
         private void SamplesCountRTB_VScroll(object sender, EventArgs e)
