@@ -219,6 +219,13 @@ namespace ValneTro
 
         private void OK_Button_Click(object sender, EventArgs e)
         {
+            Int16 width;
+            if (!Int16.TryParse(SizeTextBox.Text, out width) || width < 0)
+            {
+                SizeTextBox.Focus();
+                SizeTextBox.SelectAll();
+                return;
+            }
             int Index = indexArray[NameComboBox.SelectedIndex];
             Byte red, green, blue;
             String text = ColorComboBox.SelectedItem.ToString();
@@ -234,9 +241,8 @@ namespace ValneTro
             myChart_g.Series[Index].BorderDashStyle = (ChartDashStyle)StyleCombobox.SelectedItem;
 
             Index = indexArray[NameComboBox.SelectedIndex];
-            // A non-numeric or out-of-range width makes Convert.ToInt16 throw after colour, type
-            // and style have already been changed.
-            myChart_g.Series[Index].BorderWidth = Convert.ToInt16(SizeTextBox.Text);
+            // The width was checked before colour, type and style were changed.
+            myChart_g.Series[Index].BorderWidth = width;
             DialogResult = DialogResult.OK;
 
             this.Close();
