@@ -721,9 +721,15 @@ namespace ValneTro
                         else
                         {
                             // After a successful write the parameters are read back, so the
-                            // display reflects what the device holds. This read-back result is not
-                            // checked for null before it is used.
-                            s32ParametersOfCurrentDevice_ag = myCommunication_g.getParameters(s32MUSBusAddrOfCurrentDevice_g);
+                            // display reflects what the device holds. A null read-back keeps the
+                            // held parameters and shows the read error.
+                            int[] s32ReadBack_l = myCommunication_g.getParameters(s32MUSBusAddrOfCurrentDevice_g);
+                            if (s32ReadBack_l == null)
+                            {
+                                Error.ShowError(s32language_g, -1, 4, this, "Error");
+                                return false;
+                            }
+                            s32ParametersOfCurrentDevice_ag = s32ReadBack_l;
 
                             parameterToGraphics(s32ParametersOfCurrentDevice_ag);
                             bTempHandlingChanged = false;
