@@ -272,8 +272,10 @@ namespace ValneTro
                             }
                             theStreamWriter.Close();
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            Cursor.Current = Cursors.Arrow;
+                            MessageBox.Show(this, ex.Message, getText(-1, textIndex.Fehler), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                     Cursor.Current = Cursors.Arrow;
