@@ -643,13 +643,13 @@ namespace ValneTro{
                                     s32Error = frmDiagnose.FreigabeGesamterBus(s32AdressenInKonfiguration[s32Loop]);
 
                                     // The form is closed, but the variable still holds the last
-                                    // one. The acknowledge button is then set on that closed form.
+                                    // one. The acknowledge button is then set on this master form.
                                     frmDiagnose.Close();
                                 }
                                 if ((frmDiagnose != null) && (s32Error == 0))
                                 {
-                                    frmDiagnose.FreigabeQuittierenButton.Visible = true;    //make acknowledge Button visible because we are on Master
-                                    frmDiagnose.FreigabeQuittierenButton.Enabled = true;
+                                    this.FreigabeQuittierenButton.Visible = true;    //make acknowledge Button visible because we are on Master
+                                    this.FreigabeQuittierenButton.Enabled = true;
                                 }
 
                                 // Argument 0 is used for both Express and Multisensoric mode. The
