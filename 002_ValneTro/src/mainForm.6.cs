@@ -339,9 +339,11 @@ namespace ValneTro
                     {
                         case 1:
                             ExpertenWEinsWZweiTempKompKonst18_RadioButton.Checked = true;
+                            ExpertenWEinsWZweiTempKompNurDurchMasterCheckBox.Checked = false;
                             break;
                         case 2:
                             ExpertenWEinsWZweiTempKompEingabe_RadioButton.Checked = true;
+                            ExpertenWEinsWZweiTempKompNurDurchMasterCheckBox.Checked = false;
                             break;
                         case 3:
                             // The CheckedChanged handler is detached while the NTC button is
@@ -350,10 +352,10 @@ namespace ValneTro
                             ExpertenWEinsWZweiTempKompNTC_RadioButton.CheckedChanged -= new EventHandler(ExpertenWEinsWZweiTempKompNTCRadioButton_CheckedChanged);
                             ExpertenWEinsWZweiTempKompNTC_RadioButton.Checked = true;
                             this.ExpertenWEinsWZweiTempKompNTC_RadioButton.CheckedChanged += new System.EventHandler(this.ExpertenWEinsWZweiTempKompNTCRadioButton_CheckedChanged);
+                            ExpertenWEinsWZweiTempKompNurDurchMasterCheckBox.Checked = false;
                             break;
                         // Values 129 to 131 are the modes 1 to 3 with bit 7 set, which also checks
-                        // the "only by master" box. The box is never unchecked here for values 1
-                        // to 3.
+                        // the "only by master" box. For values 1 to 3 the box is unchecked.
                         case 129:
                             ExpertenWEinsWZweiTempKompKonst18_RadioButton.Checked = true;
                             ExpertenWEinsWZweiTempKompNurDurchMasterCheckBox.Checked = true;
