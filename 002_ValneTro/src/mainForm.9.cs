@@ -154,8 +154,7 @@ namespace ValneTro
 			// Lets the form repaint where the dialog covered it before the wait cursor is shown.
 			Application.DoEvents();
 			Cursor.Current = Cursors.WaitCursor;
-			// Any failure while writing is swallowed, so the user gets no message when saving
-			// fails.
+			// Any failure while writing is shown to the user in a message box.
 			if (dlgres == System.Windows.Forms.DialogResult.OK && sif.FileName != "")
 			{
 				try
@@ -168,8 +167,10 @@ namespace ValneTro
 					sw.Write(OutputString);
 					sw.Close();
 				}
-				catch
+				catch (Exception ex)
 				{
+					Cursor.Current = Cursors.Arrow;
+					MessageBox.Show(ex.Message, sif.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 			Cursor.Current = Cursors.Arrow;
