@@ -83,7 +83,8 @@ namespace ValneTro
 				{
 
 					          
-					if(sendOrderToUSIS(26, s32Addr_i)==0)
+					int s32EchoOrderResult = sendOrderToUSIS(26, s32Addr_i);
+					if(s32EchoOrderResult==0)
 					{
 						if(sendByteAndCplToComPort(s32packets_i)==0)
 						{
@@ -227,7 +228,7 @@ namespace ValneTro
 							s32BreakupWhileFlag_g=3;//unidentified Serial port error
 						}
 					}
-					else if(sendOrderToUSIS(26, s32Addr_i)==4)
+					else if(s32EchoOrderResult==4)
 					{
 						Application.DoEvents();
 						System.Threading.Thread.Sleep(20);

@@ -71,7 +71,8 @@ namespace ValneTro
                 // reset to 1.
                 while (s32BreakupWhileFlag_g == 0)
                 {
-                    if (0 == this.sendOrderToUSIS(26, s32Addr_i))
+                    int s32EchoOrderResult = this.sendOrderToUSIS(26, s32Addr_i);
+                    if (0 == s32EchoOrderResult)
                         if (0 == this.sendByteAndCplToComPort(s32packets_i))
                         {
                             // Echo request -------------------------------------------------------------
@@ -241,7 +242,7 @@ namespace ValneTro
                             // retry.
                             s32BreakupWhileFlag_g = 3; //error while writting cpl
                         }
-                    else if (4 == this.sendOrderToUSIS(26, s32Addr_i))
+                    else if (4 == s32EchoOrderResult)
                     {
                         Application.DoEvents();
                         System.Threading.Thread.Sleep(20);
@@ -282,7 +283,8 @@ namespace ValneTro
             {
                 while (s32BreakupWhileFlag_g == 0)
                 {
-                    if (0 == this.sendOrderToUSIS(26, s32Addr_i))
+                    int s32EchoOrderResult = this.sendOrderToUSIS(26, s32Addr_i);
+                    if (0 == s32EchoOrderResult)
                         if (0 == this.sendByteAndCplToComPort(s32packets_i))
                         {
                             // Echo request -------------------------------------------------------------
@@ -420,7 +422,7 @@ namespace ValneTro
                         {
                             s32BreakupWhileFlag_g = 3; //error while writting cpl
                         }
-                    else if (4 == this.sendOrderToUSIS(26, s32Addr_i))
+                    else if (4 == s32EchoOrderResult)
                     {
                         Application.DoEvents();
                         System.Threading.Thread.Sleep(20);
