@@ -59,7 +59,7 @@ namespace ValneTro
                                         {
                                             // Address 223 is used to read the current device's
                                             // parameters.
-                                            s32ParametersOfCurrentDevice_ag = myCommunication_g.getParameters(223);	// Parameter von valnetro holen
+                                            s32ParametersOfCurrentDevice_ag = myCommunication_g.getParameters(223) ?? s32ParametersOfCurrentDevice_ag;	// Parameter von valnetro holen
                                             parameterToGraphics(s32ParametersOfCurrentDevice_ag);
                                         }
                                     }
@@ -119,7 +119,7 @@ namespace ValneTro
                             // result is 0.
                             if (result == 0)
                             {
-                                s32ParametersOfCurrentDevice_ag = myCommunication_g.getParameters(223);	// Parameter von valnetro holen
+                                s32ParametersOfCurrentDevice_ag = myCommunication_g.getParameters(223) ?? s32ParametersOfCurrentDevice_ag;	// Parameter von valnetro holen
                                 parameterToGraphics(s32ParametersOfCurrentDevice_ag);
                             }
                         }
@@ -153,7 +153,7 @@ namespace ValneTro
                     {
                         if (myCommunication_g.setParameters(delParameters, addr_i) == 0)
                         {
-                            s32ParametersOfCurrentDevice_ag = myCommunication_g.getParameters(addr_i);	// Parameter von valnetro holen
+                            s32ParametersOfCurrentDevice_ag = myCommunication_g.getParameters(addr_i) ?? s32ParametersOfCurrentDevice_ag;	// Parameter von valnetro holen
                             result = parameterToGraphics(s32ParametersOfCurrentDevice_ag);
                             Success.ShowSuccess(s32language_g, 5, getText(s32language_g, textIndex.GarririxValneTro));
                         }
