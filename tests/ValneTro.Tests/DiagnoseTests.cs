@@ -124,6 +124,28 @@ namespace ValneTro.Tests
         }
 
         [Fact]
+        public void BarDisplayShowsEachTransducersOwnSamples()
+        {
+            using (var device = new Device("--distance", "70", "--distance2", "150"))
+            using (var app = new App())
+            {
+                app.LogInLevel3();
+                Open(app, "DiagnoseTabPage");
+                app.Check("BalkenCheckbox");
+                CheckBox echo = app.Get<CheckBox>("PermanentEchoCheckBox");
+                RunWhile(() => echo.Checked = true, 1500, () => { echo.Checked = false; return true; });
+                Ui.Run(() =>
+                {
+                    // the W2 bars are W2's samples 50, 60, 70 and 80, not W1's (its echo at 70)
+                    DataPointCollection w2 = app.Get<Chart>("chart2").Series[1].Points;
+                    Assert.Equal(new[] { 50, 60, 70, 80 }.Select(i => w2[i].YValues[0]),
+                        app.Get<Chart>("chart2").Series.FindByName("Balken").Points.Select(p => p.YValues[0]));
+                    Assert.Equal(255, app.Get<Chart>("chart1").Series[1].Points[70].YValues[0]);
+                });
+            }
+        }
+
+        [Fact]
         public void TeachInRecordsTheReferenceAndShowsIt()
         {
             using (var device = new Device())
@@ -190,6 +212,7 @@ namespace ValneTro.Tests
         {
             using (var app = new App())
             {
+                Exception badWidth = null;
                 DialogWatcher.Expect("changeChartArea", f =>
                 {
                     // only the legend's curves are offered: Echo, Echo digital, TVG
@@ -198,11 +221,15 @@ namespace ValneTro.Tests
                     Priv.Get<ComboBox>(f, "ColorComboBox").SelectedItem = "ff1a3b69";
                     Priv.Get<ComboBox>(f, "DiagramTypeCombobox").SelectedItem = SeriesChartType.StepLine;
                     Priv.Get<ComboBox>(f, "StyleCombobox").SelectedItem = ChartDashStyle.Dot;
+                    // a width that is no number is refused before anything changes
+                    DialogWatcher.Type(f, "SizeTextBox", "x");
+                    badWidth = Record.Exception(() => DialogWatcher.Click(f, "OK"));
                     DialogWatcher.Type(f, "SizeTextBox", "4");
                     DialogWatcher.Click(f, "OK");
                 });
                 Ui.Run(() => Priv.Call(app.Get<Chart>("chart2"), "OnDoubleClick", EventArgs.Empty));
                 Assert.Contains(DialogWatcher.Take(), s => s.StartsWith("changeChartArea: Diagramm anpassen"));
+                Assert.Null(badWidth);
                 Series tvg = Series(app, "chart2", 2);
                 Assert.Equal(System.Drawing.Color.FromArgb(0x1a, 0x3b, 0x69), tvg.Color);
                 Assert.Equal(SeriesChartType.StepLine, tvg.ChartType);

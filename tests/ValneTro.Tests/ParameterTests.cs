@@ -223,11 +223,21 @@ namespace ValneTro.Tests
                 Ui.Pump(500);
                 Assert.Equal("90", File.ReadAllLines(file)[16]);
                 Assert.Equal(100, app.Get<int[]>("s32StandardParameters_a")[16]);
+                // a file with the master-only flag (129) opened before must not leave its box checked
+                string[] lines = File.ReadAllLines(file);
+                lines[48] = "129";
+                string master = Path.Combine(Path.GetTempPath(), "params-master.garsaza");
+                File.WriteAllLines(master, lines);
+                ExpectFile(master);
+                app.Click("BenutzerdatenOeffnenToolStripMenuItem");
+                Ui.Pump(500);
+                Assert.True(app.Get<CheckBox>("ExpertenWEinsWZweiTempKompNurDurchMasterCheckBox").Checked);
                 app.SetText("StandardWEinsSP1Eingabefeld", "70");
                 ExpectFile(file);
                 app.Click("BenutzerdatenOeffnenToolStripMenuItem");
                 Ui.Pump(500);
                 Assert.Equal("90", Text(app, "StandardWEinsSP1Eingabefeld"));
+                Assert.False(app.Get<CheckBox>("ExpertenWEinsWZweiTempKompNurDurchMasterCheckBox").Checked);
             }
         }
 
