@@ -10,4 +10,4 @@ mono stubs/Device/bin/Release/net48/DeviceStandIn.exe --link "$port" --log "${TM
 device=$!
 trap 'kill $device 2>/dev/null' EXIT
 for i in $(seq 50); do [ -e "$port" ] && break; sleep 0.1; done
-PATH="$PWD/stubs/browser:$PATH" LD_PRELOAD="$PWD/stubs/native/libmodemlines.so" MONO_IOMAP=all mono 002_ValneTro/bin/Release/net48/ValneTro.exe
+PATH="$PWD/stubs/browser:$PATH" LD_PRELOAD="$PWD/stubs/native/libmodemlines.so" MONO_IOMAP=all mono ValneTro/bin/Release/net48/ValneTro.exe

@@ -16,7 +16,7 @@ namespace ValneTro.Tests
         private static string FindRoot()
         {
             string dir = Path.GetDirectoryName(typeof(Repo).Assembly.Location);
-            while (dir != null && !Directory.Exists(Path.Combine(dir, "001_SetupNet")))
+            while (dir != null && !Directory.Exists(Path.Combine(dir, "SetupNet")))
             {
                 dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
             }

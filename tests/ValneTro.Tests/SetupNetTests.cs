@@ -14,7 +14,7 @@ namespace ValneTro.Tests
         private static string RunSetupNet(string lang)
         {
             string root = Repo.Root;
-            string exe = Path.Combine(root, "001_SetupNet", "bin", Repo.Configuration, "net48", "SetupNet.exe");
+            string exe = Path.Combine(root, "SetupNet", "bin", Repo.Configuration, "net48", "SetupNet.exe");
             string log = Path.GetTempFileName();
             var psi = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false };
             psi.EnvironmentVariables["PATH"] = Path.Combine(root, "stubs", "msiexec") + ":" + Environment.GetEnvironmentVariable("PATH");
@@ -41,7 +41,7 @@ namespace ValneTro.Tests
         [InlineData("en_US.UTF-8", false)]
         public void InstallerIsStartedWithThePackageAndTheGermanTransformOnlyForGerman(string lang, bool german)
         {
-            string msi = Path.Combine(Repo.Root, "001_SetupNet", "bin", Repo.Configuration, "net48", "ValneTro_V1_60_offline_installer_x86x64.msi");
+            string msi = Path.Combine(Repo.Root, "SetupNet", "bin", Repo.Configuration, "net48", "ValneTro_V1_60_offline_installer_x86x64.msi");
             string expected = "[/i][" + msi + "]" + (german ? "[TRANSFORMS=:de.mst]" : "");
             Assert.Equal(expected, RunSetupNet(lang));
         }
