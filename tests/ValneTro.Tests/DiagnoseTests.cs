@@ -9,7 +9,7 @@ using Xunit;
 
 namespace ValneTro.Tests
 {
-    /// <summary>Jobs 18-22 (tab Diagnose), 32 and 33 (tab Freigabe).</summary>
+    /// <summary>The tabs Diagnose and Freigabe.</summary>
     public class DiagnoseTests
     {
         private static void Open(App app, string tab)

@@ -6,7 +6,7 @@ using Settings = ValneTro.Properties.Settings;
 
 namespace ValneTro.Tests
 {
-    /// <summary>Jobs 37-43: the Extras menu (language, units, passwords, resets, error status, USB behaviour).</summary>
+    /// <summary>The Extras menu (language, units, passwords, resets, error status, USB behaviour).</summary>
     public class ExtrasTests
     {
         private static string T(int language, mainForm.textIndex index)

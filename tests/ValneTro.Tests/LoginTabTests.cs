@@ -9,9 +9,9 @@ using Xunit;
 namespace ValneTro.Tests
 {
     /// <summary>
-    /// Jobs of the An-/Abmelden tab and the program's life cycle (JOBS.md 3-10, 46, 47): exit,
-    /// automatic log-off, access mode, log-in, forced password change, reset to delivery state,
-    /// "weiter", log-off, the info dialog and the website.
+    /// Jobs of the An-/Abmelden tab and the program's life cycle: exit, automatic log-off, access
+    /// mode, log-in, forced password change, reset to delivery state, "weiter", log-off, the info
+    /// dialog and the website.
     /// </summary>
     public class LoginTabTests
     {
@@ -42,7 +42,6 @@ namespace ValneTro.Tests
             return app.Get<ToolStripStatusLabel>(name).Text;
         }
 
-        // Job 3
         [Fact]
         public void ExitSavesTheWindowPlaceAndTheNextStartRestoresIt()
         {
@@ -71,7 +70,7 @@ namespace ValneTro.Tests
             }
         }
 
-        // Job 4: the timer asks the idle stand-in every five seconds; the offset adds idle time.
+        // The timer asks the idle stand-in every five seconds; the offset adds idle time.
         // The pump lasts past the next check after a log-off, so a second error 29 would be seen.
         [Theory]
         [InlineData(1, 300000, true)]
@@ -107,7 +106,6 @@ namespace ValneTro.Tests
             }
         }
 
-        // Job 5
         [Fact]
         public void AccessModeShortcutsOpenTheMatchingPasswordBoxAndEnterLogsIn()
         {
@@ -141,7 +139,6 @@ namespace ValneTro.Tests
             }
         }
 
-        // Job 6
         [Theory]
         [InlineData(1)]
         [InlineData(2)]
@@ -196,7 +193,6 @@ namespace ValneTro.Tests
             }
         }
 
-        // Job 6: a click on a grey tab before log-in.
         [Fact]
         public void TabClickBeforeLoginKeepsTheLoginPageAndLoginStillWorks()
         {
@@ -220,7 +216,6 @@ namespace ValneTro.Tests
             }
         }
 
-        // Job 7
         [Fact]
         public void FirstLoginReplacesBothStandardPasswords()
         {
@@ -242,7 +237,6 @@ namespace ValneTro.Tests
             }
         }
 
-        // Job 8
         [Theory]
         [InlineData(true, "Y")]
         [InlineData(true, "y")]
@@ -274,7 +268,6 @@ namespace ValneTro.Tests
             }
         }
 
-        // Job 9
         [Fact]
         public void WeiterOfflineOpensTheParameterTabs()
         {
@@ -289,7 +282,6 @@ namespace ValneTro.Tests
             }
         }
 
-        // Job 10
         [Fact]
         public void LogOffDropsTheLevelAndTheDeviceData()
         {
@@ -306,7 +298,6 @@ namespace ValneTro.Tests
             }
         }
 
-        // Job 46
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
@@ -327,7 +318,7 @@ namespace ValneTro.Tests
             }
         }
 
-        // Job 47: the browser stand-in (stubs/browser) on PATH records the address.
+        // The browser stand-in (stubs/browser) on PATH records the address.
         [Theory]
         [InlineData(0)]
         [InlineData(1)]
