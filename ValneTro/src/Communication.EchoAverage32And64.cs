@@ -448,7 +448,7 @@ namespace ValneTro
             // known state after it is cleared.
             if (s32BreakupWhileFlag_g != 1)
 			{
-				Error.ShowError(language_i, -1, 6, myParentForm_g, "Error");
+				Error.ShowError(language_i, -1, Error.ECHO_ERROR_C, myParentForm_g, "Error");
 				s32BreakupWhileFlag_g=1;
 			}
 
@@ -819,7 +819,7 @@ namespace ValneTro
 
             if (s32BreakupWhileFlag_g != 1)
 			{
-				Error.ShowError(language_i, -1, 6, myParentForm_g, "Error");
+				Error.ShowError(language_i, -1, Error.ECHO_ERROR_C, myParentForm_g, "Error");
 				s32BreakupWhileFlag_g=1;
 			}
 			// close debug file

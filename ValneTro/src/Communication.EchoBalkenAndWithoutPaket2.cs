@@ -461,7 +461,7 @@ namespace ValneTro
             {
                 // This shows error 6 once for any stop other than flag 1. The flag is then set to
                 // 1, ready for the next call.
-                Error.ShowError(language_i, -1, 6, myParentForm_g, "Error");
+                Error.ShowError(language_i, -1, Error.ECHO_ERROR_C, myParentForm_g, "Error");
                 s32BreakupWhileFlag_g = 1;
             }
         }
@@ -789,7 +789,7 @@ namespace ValneTro
             {
                 // The error is shown on the form passed in. The flag is then reset to 1 for the
                 // next call.
-                Error.ShowError(language_i, -1, 6, parentForm_i, "Error");
+                Error.ShowError(language_i, -1, Error.ECHO_ERROR_C, parentForm_i, "Error");
                 s32BreakupWhileFlag_g = 1;
             }
         }

@@ -383,7 +383,7 @@ namespace ValneTro
             if (s32BreakupWhileFlag_g != 1)
             {///pokud nenastala chyba o propojeni
                 // parentForm_i must be a mainForm, because its language setting is read here.
-                Error.ShowError(((mainForm)(parentForm_i)).s32language_g, -1, 6, parentForm_i, "Error");
+                Error.ShowError(((mainForm)(parentForm_i)).s32language_g, -1, Error.ECHO_ERROR_C, parentForm_i, "Error");
                 s32BreakupWhileFlag_g = 1;
             }
 

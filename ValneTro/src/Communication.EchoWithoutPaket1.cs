@@ -420,7 +420,7 @@ namespace ValneTro
             {///pokud nenastala chyba o propojeni
                 // The message language comes from the main form. parentForm_i must be a mainForm,
                 // or the cast throws.
-                Error.ShowError(((mainForm)(parentForm_i)).s32language_g, -1, 6, parentForm_i, "Error");
+                Error.ShowError(((mainForm)(parentForm_i)).s32language_g, -1, Error.ECHO_ERROR_C, parentForm_i, "Error");
                 s32BreakupWhileFlag_g = 1;
             }
 

@@ -338,20 +338,20 @@ namespace ValneTro
                 }
                 else
                 {
-                    Error.ShowError(language_i, -1, 16, myParentForm_g, "Error");
+                    Error.ShowError(language_i, -1, Error.WRONG_PASSWORD_C, myParentForm_g, "Error");
                 }
             }
             else if (s32ReturnValue == -1)
             {
-                Error.ShowError(language_i, -1, 15, myParentForm_g, "Error");
+                Error.ShowError(language_i, -1, Error.COULD_NOT_READ_PASSWORD_C, myParentForm_g, "Error");
             }
             else if (s32ReturnValue == 9)
             {
-                Error.ShowError(language_i, -1, 20, myParentForm_g, "Error");
+                Error.ShowError(language_i, -1, Error.NO_SUCCESS_LEVEL1_NO_PASSWORD_LOG_ON_TO_LEVEL1_C, myParentForm_g, "Error");
             }
             else if (s32ReturnValue == 10)
             {
-                Error.ShowError(language_i, -1, 18, myParentForm_g, "Error");
+                Error.ShowError(language_i, -1, Error.NO_SUCCESS_LEVEL2_NO_PASSWORD_LOG_ON_TO_LEVEL2_C, myParentForm_g, "Error");
             }
             else if (s32ReturnValue == 0)
             {
@@ -589,7 +589,7 @@ namespace ValneTro
             actualCOMport_g.ReadTimeout = s32OldReadTimeout;
             if (s32ReturnValue != 0)
             {
-                Error.ShowError(((mainForm)parentForm_i).s32language_g, -1, 6, parentForm_i, "Error");
+                Error.ShowError(((mainForm)parentForm_i).s32language_g, -1, Error.ECHO_ERROR_C, parentForm_i, "Error");
             }
             return s32ReturnValue;
         }

@@ -365,27 +365,27 @@ namespace ValneTro {
                     if (s32ReturnValue_l == 0) {
                         if (setPassword2(bothHashcodes_l.bHashCode2_a) == 0 && logInWithoutMessages(language_i, 1, bothHashcodes_l.sPW1Old, ImageStatusStripLabel_i) == 0
                             && setPassword1(bothHashcodes_l.bHashCode1_a) == 0) {
-                            Error.ShowError(language_i, -1, 26, myParentForm_g,
+                            Error.ShowError(language_i, -1, Error.BOTH_PW_CHANGE_SUCCESSFULLY_C, myParentForm_g,
                               myParentForm_g.getText(language_i, mainForm.textIndex.GarririxValneTro));
                             s32ReturnValue_l = 0;
                         }
                         else {
                             s32ReturnValue_l = -1;
-                            Error.ShowError(language_i, -1, 15, myParentForm_g, "Error");
+                            Error.ShowError(language_i, -1, Error.COULD_NOT_READ_PASSWORD_C, myParentForm_g, "Error");
                         }
                     }
                     else if (s32ReturnValue_l == 8 || s32ReturnValue_l == 10) {
-                        Error.ShowError(language_i, -1, 25, myParentForm_g, "Error");
+                        Error.ShowError(language_i, -1, Error.WRONG_PASSWORD_LVL2_C, myParentForm_g, "Error");
                     }
                     else if (s32ReturnValue_l == -1) {
-                        Error.ShowError(language_i, -1, 15, myParentForm_g, "Error");
+                        Error.ShowError(language_i, -1, Error.COULD_NOT_READ_PASSWORD_C, myParentForm_g, "Error");
                     }
                 }
                 else if (s32ReturnValue_l == 8 || s32ReturnValue_l == 9) {
-                    Error.ShowError(language_i, -1, 24, myParentForm_g, "Error");
+                    Error.ShowError(language_i, -1, Error.WRONG_PASSWORD_LVL1_C, myParentForm_g, "Error");
                 }
                 else if (s32ReturnValue_l == -1) {
-                    Error.ShowError(language_i, -1, 15, myParentForm_g, "Error");
+                    Error.ShowError(language_i, -1, Error.COULD_NOT_READ_PASSWORD_C, myParentForm_g, "Error");
                 }
                 // The session is restored at the security level held before the change, using the
                 // new password. This runs even if the change failed, and its result is ignored.

@@ -315,7 +315,7 @@ namespace ValneTro
             if (error != 0)///pokud neprobehlo cteni v poradku
             {
                 // parentForm_i must be a mainForm for the language lookup.
-                Error.ShowError(((mainForm)(parentForm_i)).s32language_g, -1, 6, parentForm_i, "Error");
+                Error.ShowError(((mainForm)(parentForm_i)).s32language_g, -1, Error.ECHO_ERROR_C, parentForm_i, "Error");
             }
             return error;
         }

@@ -867,7 +867,7 @@ namespace ValneTro
                 // starts in a known state that the caller can still test.
                 if (s32BreakupWhileFlag_g != 1)
                 {
-                    Error.ShowError(language_i, -1, 6, myParentForm_g, "Error");
+                    Error.ShowError(language_i, -1, Error.ECHO_ERROR_C, myParentForm_g, "Error");
                     s32BreakupWhileFlag_g = 1;
                 }
 
@@ -1039,7 +1039,7 @@ namespace ValneTro
 
                 if (s32BreakupWhileFlag_g != 1)
                 {
-                    Error.ShowError(language_i, -1, 6, myParentForm_g, "Error");
+                    Error.ShowError(language_i, -1, Error.ECHO_ERROR_C, myParentForm_g, "Error");
                     s32BreakupWhileFlag_g = 1;
                 }
 

@@ -311,7 +311,7 @@ namespace ValneTro
                         myCommunication_g.s32BreakupWhileFlag_g = 1;
                     }
                     else
-                        Error.ShowError(s32language_g, -1, 7, this, "Error");
+                        Error.ShowError(s32language_g, -1, Error.COULD_NOT_TEACH_C, this, "Error");
                 }
                 catch (Exception mainFormException)
                 {

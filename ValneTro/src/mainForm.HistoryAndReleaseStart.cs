@@ -180,7 +180,7 @@ namespace ValneTro
 
             if (s32FunctionReturnValue != 0)
             {
-                Error.ShowError(s32language_g, -1, 8, this, "Error");
+                Error.ShowError(s32language_g, -1, Error.COULD_NOT_CREATE_PROTOCOLL_GENERAL_C, this, "Error");
             }
             else
             {
@@ -693,7 +693,7 @@ namespace ValneTro
 
                             if (tempSub_ai == null)
                             {
-                                Error.ShowError(s32language_g, -1, 27, this, "Error"); // 27 => Fehler bei Kommunikation...Unterstatus
+                                Error.ShowError(s32language_g, -1, Error.COUD_NOT_READ_STATUS_C, this, "Error"); // 27 => Fehler bei Kommunikation...Unterstatus
                             }
                             else
                             {
@@ -701,7 +701,7 @@ namespace ValneTro
                                 // to flash, so teaching now is refused.
                                 if ((tempSub_ai[0] & (1 << 2)) == (1 << 2))
                                 {
-                                    Error.ShowError(s32language_g, -1, 28, this, getText(s32language_g,textIndex.WandlerdatenSchreiben)); // 28 => wandler hat daten in den flash zu schreiben
+                                    Error.ShowError(s32language_g, -1, Error.NO_PARAMETERS_IN_DEVICE_C, this, getText(s32language_g,textIndex.WandlerdatenSchreiben)); // 28 => wandler hat daten in den flash zu schreiben
                                 }
                                 else
                                 {
@@ -748,7 +748,7 @@ namespace ValneTro
                                     }
                                     else
                                     {
-                                        Error.ShowError(s32language_g, -1, 7, this, "Error"); // 7 => Fehler bei Teachen
+                                        Error.ShowError(s32language_g, -1, Error.COULD_NOT_TEACH_C, this, "Error"); // 7 => Fehler bei Teachen
                                     }
                                 }
                             }
@@ -756,7 +756,7 @@ namespace ValneTro
                     }
                     else
                     {
-                        Error.ShowError(s32language_g, -1, 11, this,getText(s32language_g, textIndex.WandlerdatenSchreiben));//11: It is necessary te write the sensor parameters into the sensor first! 
+                        Error.ShowError(s32language_g, -1, Error.WRITE_BEFORE_C, this,getText(s32language_g, textIndex.WandlerdatenSchreiben));//11: It is necessary te write the sensor parameters into the sensor first! 
                     }
                 }
                 // Flag 7 is set elsewhere while a release is being waited for from the command

@@ -282,20 +282,20 @@ namespace ValneTro
                 }
                 else if (errorCode == -1)
                 {
-                    Error.ShowError(s32language_g, 73, 14, this);
+                    Error.ShowError(s32language_g, Error.COULD_NOT_SAVE_PARAMS_C, Error.UNPLAUSIBLE_PARAMETERS_C, this);
                 }
                 else
                 {
-                    Error.ShowError(s32language_g, 73, errorCode, this);
+                    Error.ShowError(s32language_g, Error.COULD_NOT_SAVE_PARAMS_C, errorCode, this);
                 }
             }
             else if (errorCode == -1)
             {
-                Error.ShowError(s32language_g, 73, 14, this);
+                Error.ShowError(s32language_g, Error.COULD_NOT_SAVE_PARAMS_C, Error.UNPLAUSIBLE_PARAMETERS_C, this);
             }
             else
             {
-                Error.ShowError(s32language_g, 73, errorCode, this);
+                Error.ShowError(s32language_g, Error.COULD_NOT_SAVE_PARAMS_C, errorCode, this);
             }
             
         }
@@ -367,11 +367,11 @@ namespace ValneTro
                 }
                 else if (errorCode == -1)
                 {
-                    Error.ShowError(s32language_g, 74, 14, this);
+                    Error.ShowError(s32language_g, Error.COULD_NOT_OPEN_PARAMS_C, Error.UNPLAUSIBLE_PARAMETERS_C, this);
                 }
                 else
                 {
-                    Error.ShowError(s32language_g, 74, errorCode, this);
+                    Error.ShowError(s32language_g, Error.COULD_NOT_OPEN_PARAMS_C, errorCode, this);
                 }
             }
         }
@@ -607,12 +607,12 @@ namespace ValneTro
                 }
                 else
                 {
-                    Error.ShowError(s32language_g, -1, 89, this, getText(-1, textIndex.Fehler));
+                    Error.ShowError(s32language_g, -1, Error.COULD_NOT_READ_ERROR_C, this, getText(-1, textIndex.Fehler));
                 }
             }
             catch
             {
-                Error.ShowError(s32language_g, -1, 89, this, getText(-1, textIndex.Fehler));
+                Error.ShowError(s32language_g, -1, Error.COULD_NOT_READ_ERROR_C, this, getText(-1, textIndex.Fehler));
             }
             return errorDisplays;
         }
@@ -642,7 +642,7 @@ namespace ValneTro
             }
             else
             {
-                Error.ShowError(s32language_g, -1, 9, this, "Error");
+                Error.ShowError(s32language_g, -1, Error.COULD_NOT_WRITE_PARAMS_C, this, "Error");
                 return false;
             }
         }
@@ -690,7 +690,7 @@ namespace ValneTro
             // communication object, so every path that does not reset shows error 12.
             if (bResultReset == false)
             {
-                Error.ShowError(s32language_g, -1, 12, this, "Error");
+                Error.ShowError(s32language_g, -1, Error.COULD_NOT_SET_TO_DEFAULT_C, this, "Error");
             }
             return bResultReset;
         }
@@ -734,13 +734,13 @@ namespace ValneTro
                 }
                 else
                 {
-                    Error.ShowError(s32language_g, -1, 89, this, getText(-1, textIndex.Fehler));
+                    Error.ShowError(s32language_g, -1, Error.COULD_NOT_READ_ERROR_C, this, getText(-1, textIndex.Fehler));
                 }
 
             }
             catch
             {
-                Error.ShowError(s32language_g, -1, 89, this, getText(-1, textIndex.Fehler));
+                Error.ShowError(s32language_g, -1, Error.COULD_NOT_READ_ERROR_C, this, getText(-1, textIndex.Fehler));
             }
             return newDisplay;
         }

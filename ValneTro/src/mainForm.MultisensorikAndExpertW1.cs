@@ -658,7 +658,7 @@ namespace ValneTro{
                                 int s32CommunicationResult = myCommunication_g.ExitSchutzfeldueberpruefung(0);  //in Express Mode and Multisensoric Mode
                                 if (s32CommunicationResult != 0)
                                 {
-                                    Error.ShowError(this.s32language_g, -1, 87, this, "Error");
+                                    Error.ShowError(this.s32language_g, -1, Error.COULD_NOT_EXIT_CHECK_SAFETY_AREA, this, "Error");
                                 }
                                 else
                                 {

@@ -911,7 +911,7 @@ namespace ValneTro
             Thread.Sleep(1000);
             this.Invoke(new MethodInvoker(Abmelden));
             // The error dialog is raised from the worker thread after the logout has finished.
-            Error.ShowError(s32language_g, -1, 29, this, getText(s32language_g, textIndex.GarririxValneTro));
+            Error.ShowError(s32language_g, -1, Error.LOGG_OFF_CAUSED_BY_TIMEOUT_C, this, getText(s32language_g, textIndex.GarririxValneTro));
         }
 
         public static uint GetIdleTime()

@@ -501,7 +501,7 @@ namespace ValneTro
                         s32BreakupWhileFlag_g = 0;
                         tabControl1.SelectedIndex = s32TabIndexFreigabe;
                         FreigabeMeldungLabel.Text = getText(s32language_g, textIndex.AbbruchAufgrundFehler) + ".";
-                        Error.ShowError(s32language_g, -1, 87, this, "Error");
+                        Error.ShowError(s32language_g, -1, Error.COULD_NOT_EXIT_CHECK_SAFETY_AREA, this, "Error");
                         return;
                     }
 
@@ -569,7 +569,7 @@ namespace ValneTro
                 s32Parameters_l = myCommunication_g.getParameters(s32MUSBusAddrOfCurrentDevice_g);
                 if (s32Parameters_l == null)
                 {
-                    Error.ShowError(s32language_g, -1, 4, this, "Error");
+                    Error.ShowError(s32language_g, -1, Error.COULD_NOT_READ_PARAMETERS_C, this, "Error");
                     return;
                 }
                 else
@@ -590,7 +590,7 @@ namespace ValneTro
             }
             else
             {
-                Error.ShowError(s32language_g, -1, 4, this, "Error");
+                Error.ShowError(s32language_g, -1, Error.COULD_NOT_READ_PARAMETERS_C, this, "Error");
             }
         }
 
@@ -715,7 +715,7 @@ namespace ValneTro
                     {
                         if (myCommunication_g.setParameters(s32ParametersOfCurrentDevice_ag, s32MUSBusAddrOfCurrentDevice_g) != 0)
                         {
-                            Error.ShowError(s32language_g, -1, 9, this, "Error");
+                            Error.ShowError(s32language_g, -1, Error.COULD_NOT_WRITE_PARAMS_C, this, "Error");
                             return_value = false;
                         }
                         else
@@ -726,7 +726,7 @@ namespace ValneTro
                             int[] s32ReadBack_l = myCommunication_g.getParameters(s32MUSBusAddrOfCurrentDevice_g);
                             if (s32ReadBack_l == null)
                             {
-                                Error.ShowError(s32language_g, -1, 4, this, "Error");
+                                Error.ShowError(s32language_g, -1, Error.COULD_NOT_READ_PARAMETERS_C, this, "Error");
                                 return false;
                             }
                             s32ParametersOfCurrentDevice_ag = s32ReadBack_l;
@@ -761,29 +761,29 @@ namespace ValneTro
                     }
                     else if (s32Error == -1)
                     {
-                        Error.ShowError(s32language_g, 10, 14, this, "Error");
+                        Error.ShowError(s32language_g, Error.COULD_NOT_WRITE_PARAMS_WITHOUT_CHECK_DEVICE_C, Error.UNPLAUSIBLE_PARAMETERS_C, this, "Error");
                         return_value = false;
                     }
                     else
                     {
-                        Error.ShowError(s32language_g, 10, s32Error, this, "Error");
+                        Error.ShowError(s32language_g, Error.COULD_NOT_WRITE_PARAMS_WITHOUT_CHECK_DEVICE_C, s32Error, this, "Error");
                         return_value = false;
                     }
                 }
                 else if (s32Error == -1)
                 {
-                    Error.ShowError(s32language_g, 10, 14, this, "Error");
+                    Error.ShowError(s32language_g, Error.COULD_NOT_WRITE_PARAMS_WITHOUT_CHECK_DEVICE_C, Error.UNPLAUSIBLE_PARAMETERS_C, this, "Error");
                     return_value = false;
                 }
                 else
                 {
-                    Error.ShowError(s32language_g, 10, s32Error, this, "Error");
+                    Error.ShowError(s32language_g, Error.COULD_NOT_WRITE_PARAMS_WITHOUT_CHECK_DEVICE_C, s32Error, this, "Error");
                     return_value = false;
                 }
             }
             else
             {
-                Error.ShowError(s32language_g, -1, 9, this, "Error");
+                Error.ShowError(s32language_g, -1, Error.COULD_NOT_WRITE_PARAMS_C, this, "Error");
                 return_value = false;
             }
 

@@ -244,7 +244,7 @@ namespace ValneTro
                 case 12:
                     return ; 
                 default:
-                    Error.ShowError(s32language_g, -1, 5, this, "Error");
+                    Error.ShowError(s32language_g, -1, Error.COULD_NOT_FIND_ANY_GARSAZA_C, this, "Error");
                     return;
             }
 
@@ -263,7 +263,7 @@ namespace ValneTro
                 // -1 means no bus address could be read. The connection is dropped again.
                 if (s32MUSBusAddrOfCurrentDevice_g == -1)
                 {
-                    Error.ShowError(s32language_g, -1, 1, this, "Error");
+                    Error.ShowError(s32language_g, -1, Error.COULD_NOT_READ_ADDR_C, this, "Error");
                     Abmelden();
                     return;
                 }
@@ -271,7 +271,7 @@ namespace ValneTro
                 sSerialNumberOfCurrentDevice_g = myCommunication_g.getSerialNumber(s32MUSBusAddrOfCurrentDevice_g);
                 if (sSerialNumberOfCurrentDevice_g == null)
                 {
-                    Error.ShowError(s32language_g, -1, 3, this, "Error");
+                    Error.ShowError(s32language_g, -1, Error.COULD_NOT_READ_SERIAL_NUMBER_C, this, "Error");
                     Abmelden();
                     return;
                 }
@@ -283,7 +283,7 @@ namespace ValneTro
                 {
                     // A failed version read shows error 2 but does not log off. Execution still
                     // reaches the status display check at the end.
-                    Error.ShowError(s32language_g, -1, 2, this, "Error");
+                    Error.ShowError(s32language_g, -1, Error.COULD_NOT_READ_FW_VERSION_C, this, "Error");
                 }
                 else
                 {
@@ -307,7 +307,7 @@ namespace ValneTro
                     {
                         // With error 88 the address label, the serial number label and the
                         // parameters are left unset, but the status display at the end still runs.
-                        Error.ShowError(s32language_g, -1, 88, this, "Error");
+                        Error.ShowError(s32language_g, -1, Error.NO_VALID_ADDRESS_WHILE_LOG_IN_C, this, "Error");
 
                     }
                     else
@@ -359,7 +359,7 @@ namespace ValneTro
                         s32ParametersOfCurrentDevice_ag = myCommunication_g.getParameters(s32MUSBusAddrOfCurrentDevice_g);
                         if (s32ParametersOfCurrentDevice_ag == null)
                         {
-                            Error.ShowError(s32language_g, -1, 4, this, "Error");
+                            Error.ShowError(s32language_g, -1, Error.COULD_NOT_READ_PARAMETERS_C, this, "Error");
                         }
                         else
                         {
@@ -429,14 +429,14 @@ namespace ValneTro
             int s32ReturnValue = myCommunication_g.changePassword(s32language_g);
             if (s32ReturnValue == 0)
             {
-                Error.ShowError(s32language_g, -1, 22, this, getText(s32language_g, textIndex.GarririxValneTro));             
+                Error.ShowError(s32language_g, -1, Error.PW_CHANGE_SUCCESSFULLY_C, this, getText(s32language_g, textIndex.GarririxValneTro));             
                 return;
             }
             else
             {
                 if (s32ReturnValue != 12)
                 {
-                    Error.ShowError(s32language_g, -1, 21, this, getText(s32language_g, textIndex.GarririxValneTro));
+                    Error.ShowError(s32language_g, -1, Error.COULD_NOT_CHANGE_PW_C, this, getText(s32language_g, textIndex.GarririxValneTro));
                 }
             }
         }
@@ -446,14 +446,14 @@ namespace ValneTro
             int s32ReturnValue = myCommunication_g.changePasswordLVL1(s32language_g);
             if (s32ReturnValue == 0)
             {
-                Error.ShowError(s32language_g, -1, 22, this, getText(s32language_g, textIndex.GarririxValneTro));
+                Error.ShowError(s32language_g, -1, Error.PW_CHANGE_SUCCESSFULLY_C, this, getText(s32language_g, textIndex.GarririxValneTro));
                 return;
             }
             else
             {
                 if (s32ReturnValue != 12)
                 {
-                   Error.ShowError(s32language_g, -1, 21, this, getText(s32language_g, textIndex.GarririxValneTro));
+                   Error.ShowError(s32language_g, -1, Error.COULD_NOT_CHANGE_PW_C, this, getText(s32language_g, textIndex.GarririxValneTro));
                 }
             }
         }
@@ -463,14 +463,14 @@ namespace ValneTro
             int s32ReturnValue = myCommunication_g.changePasswordLVL2(s32language_g);
             if (s32ReturnValue == 0)
             {
-                Error.ShowError(s32language_g, -1, 22, this, getText(s32language_g, textIndex.GarririxValneTro));
+                Error.ShowError(s32language_g, -1, Error.PW_CHANGE_SUCCESSFULLY_C, this, getText(s32language_g, textIndex.GarririxValneTro));
                 return;
             }
             else
             {
                 if (s32ReturnValue != 12)
                 {
-                    Error.ShowError(s32language_g, -1, 21, this, getText(s32language_g, textIndex.GarririxValneTro));
+                    Error.ShowError(s32language_g, -1, Error.COULD_NOT_CHANGE_PW_C, this, getText(s32language_g, textIndex.GarririxValneTro));
                 }
             }
         }
@@ -581,7 +581,7 @@ namespace ValneTro
             }
             else
             {
-                Error.ShowError(s32language_g, -1, 6, this, "Error");
+                Error.ShowError(s32language_g, -1, Error.ECHO_ERROR_C, this, "Error");
             }
         }
 
@@ -612,7 +612,7 @@ namespace ValneTro
             }
             else
             {
-                Error.ShowError(s32language_g, -1, 6, this, "Error");
+                Error.ShowError(s32language_g, -1, Error.ECHO_ERROR_C, this, "Error");
             }
 
             m_PermanentEchoActive = false;
