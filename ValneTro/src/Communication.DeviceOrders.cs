@@ -927,7 +927,7 @@ namespace ValneTro
                 actualCOMport_g.ReadTimeout = s32RestTimeout;
                 if (s32BreakupWhileFlag_g != 1)
                 {
-                    Error.ShowError(language_i, -1, Error.ECHO_ERROR_C, (Form)myParentForm_g, "Error");
+                    Error.ShowError(language_i, -1, Error.ECHO_ERROR_C, myParentForm_g, "Error");
                     s32BreakupWhileFlag_g = 1;
                 }
             }
@@ -1094,7 +1094,7 @@ namespace ValneTro
                 actualCOMport_g.ReadTimeout = s32RestTimeout;
                 if (s32BreakupWhileFlag_g != 1)
                 {
-                    Error.ShowError(language_i, -1, Error.ECHO_ERROR_C, (Form)myParentForm_g, "Error");
+                    Error.ShowError(language_i, -1, Error.ECHO_ERROR_C, myParentForm_g, "Error");
                     s32BreakupWhileFlag_g = 1;
                 }
             }
@@ -1140,7 +1140,7 @@ namespace ValneTro
             {
                 if (isErrorMsgShown_i == true)
                 {
-                    Error.ShowError(((mainForm)parentForm_i).s32language_g, -1, Error.ECHO_ERROR_C, (Form)myParentForm_g, "Error");
+                    Error.ShowError(((mainForm)parentForm_i).s32language_g, -1, Error.ECHO_ERROR_C, myParentForm_g, "Error");
                 }
             }
             return s32Result;

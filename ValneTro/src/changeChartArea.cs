@@ -53,13 +53,13 @@ namespace ValneTro
             DialogResult = DialogResult.Abort;
             parentForm_g = parent_i;
 
-            this.Text = parentForm_g.getText((Int32)(-1), mainForm.textIndex.DiagrammAnpassen);
-            ColorLabel.Text = parentForm_g.getText((Int32)(-1), mainForm.textIndex.Farbe);
-            ChartTypeLabel.Text = parentForm_g.getText((Int32)(-1), mainForm.textIndex.DiagrammTyp);
-            LineTypeLabel.Text = parentForm_g.getText((Int32)(-1), mainForm.textIndex.LinienTyp);
-            LineWidthLabel.Text = parentForm_g.getText((Int32)(-1), mainForm.textIndex.LinienStaerke);
-            OK_Button.Text = parentForm_g.getText((Int32)(-1), mainForm.textIndex.ok);
-            Abort_Button.Text = parentForm_g.getText((Int32)(-1), mainForm.textIndex.Abbrechen);
+            this.Text = parentForm_g.getText(-1, mainForm.textIndex.DiagrammAnpassen);
+            ColorLabel.Text = parentForm_g.getText(-1, mainForm.textIndex.Farbe);
+            ChartTypeLabel.Text = parentForm_g.getText(-1, mainForm.textIndex.DiagrammTyp);
+            LineTypeLabel.Text = parentForm_g.getText(-1, mainForm.textIndex.LinienTyp);
+            LineWidthLabel.Text = parentForm_g.getText(-1, mainForm.textIndex.LinienStaerke);
+            OK_Button.Text = parentForm_g.getText(-1, mainForm.textIndex.ok);
+            Abort_Button.Text = parentForm_g.getText(-1, mainForm.textIndex.Abbrechen);
 
             // Colour entries are kept as "aarrggbb" hex strings. The draw and OK handlers read the
             // red, green and blue parts from characters 2 to 7 and ignore the alpha part.
