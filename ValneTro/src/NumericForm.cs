@@ -120,7 +120,6 @@ namespace ValneTro
 
             if (s32CurrentAuswahl_g == 54)
                 lineIndex *= 4;
-            // Like the other four columns, this handler adds the +1.
             myParentForm_g.chart1.ChartAreas[0].CursorX.Position = lineIndex + 1;
         }
 

@@ -170,7 +170,7 @@ namespace ValneTro
 				catch (Exception ex)
 				{
 					Cursor.Current = Cursors.Arrow;
-					MessageBox.Show(ex.Message, sif.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					MessageBox.Show(this, ex.Message, getText(-1, textIndex.Fehler), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 			Cursor.Current = Cursors.Arrow;
