@@ -140,14 +140,15 @@ namespace ValneTro
         {
             // Parameter slot 19 belongs to converter 1 and slot 35 to converter 2. Series 8 holds
             // the lower border and series 9 the upper. Each series is a horizontal line through
-            // two points, so both points get the same Y value.
-            int[] s32TestechoToleranceRange = this.getTestechoToleranceRange(this.s32ParametersOfCurrentDevice_ag[19]);
+            // two points, so both points get the same Y value. A gain outside 1..10 has no band,
+            // and both borders are drawn at 0.
+            int[] s32TestechoToleranceRange = this.getTestechoToleranceRange(this.s32ParametersOfCurrentDevice_ag[19]) ?? new int[2];
             chart1.Series[8].Points[0].YValues[0] = s32TestechoToleranceRange[0];
             chart1.Series[8].Points[1].YValues[0] = s32TestechoToleranceRange[0];
             chart1.Series[9].Points[0].YValues[0] = s32TestechoToleranceRange[1];
             chart1.Series[9].Points[1].YValues[0] = s32TestechoToleranceRange[1];
 
-            s32TestechoToleranceRange = this.getTestechoToleranceRange(this.s32ParametersOfCurrentDevice_ag[35]);
+            s32TestechoToleranceRange = this.getTestechoToleranceRange(this.s32ParametersOfCurrentDevice_ag[35]) ?? new int[2];
             chart2.Series[8].Points[0].YValues[0] = s32TestechoToleranceRange[0];
             chart2.Series[8].Points[1].YValues[0] = s32TestechoToleranceRange[0];
             chart2.Series[9].Points[0].YValues[0] = s32TestechoToleranceRange[1];
@@ -162,7 +163,7 @@ namespace ValneTro
         private int[] getTestechoToleranceRange(Int32 s32Verstaerkung_i)
         {
             // Only parameter values 1 to 10 give a band. Any other value, including 0, returns
-            // null, and the caller then indexes the result without a check.
+            // null.
             int[] result = null;
             switch (s32Verstaerkung_i)
             {

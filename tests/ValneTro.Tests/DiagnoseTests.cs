@@ -80,6 +80,11 @@ namespace ValneTro.Tests
                     Assert.Equal(new double[] { 255, 0 }, new[] { w1[120].YValues[0], w1[80].YValues[0] });
                     Assert.Equal(new double[] { 0, 255 }, new[] { w2[120].YValues[0], w2[80].YValues[0] });
                 });
+                // a device whose W1 gain is 0 has no tolerance band
+                Ui.Run(() => app.Get<int[]>("s32ParametersOfCurrentDevice_ag")[19] = 0);
+                app.Click("DiagnoseWEinsWZweiEinzelechoButton");
+                Assert.Empty(DialogWatcher.Take());
+                Assert.Equal(0, Ui.Run(() => Series(app, "chart1", 9).Points[0].YValues[0]));
             }
         }
 
