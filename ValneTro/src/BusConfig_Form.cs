@@ -85,24 +85,30 @@ namespace ValneTro
 
         private void button1_Click(object sender, EventArgs e)
         {
-            // The dialog returns Yes only if the write-back succeeded; it closes either way, so a
-            // failed conversion looks to the caller like a plain close.
+            // The dialog returns Yes only if the write-back succeeded; it closes either way, and a
+            // failed conversion is reported in the debug text box.
             if (BusConfigFromRichTextBoxes() == 0)
             {
                 this.DialogResult = DialogResult.Yes;
+            }
+            else
+            {
+                parentForm.receivedDataRichTextBox.AppendText("Fehler in BusConfigFromRichTextBoxes()\n");
             }
             Close();
         }
 
         /// <summary>
         /// Packs the text into 32 slots of 20 bytes each: 19 characters and a 0 terminator, or 20
-        /// bytes of 255 for an empty line. Returns 0 on success and -1 on any exception.
+        /// bytes of 255 for an empty line. Returns 0 on success and -1 on any exception, which
+        /// leaves the parent's bus configuration as it was.
         /// </summary>
         private int BusConfigFromRichTextBoxes()
         {
             int ret = -1;
 
             int k = 0;
+            byte[] u8BusConfigBefore_l = parentForm.u8BusConfig == null ? null : (byte[])parentForm.u8BusConfig.Clone();
 
             try
             {
@@ -143,8 +149,8 @@ namespace ValneTro
                     else
                     {
                         // Exactly 19 characters are read, so a non-empty line shorter than 19
-                        // characters throws. That exception ends in the empty catch, the method
-                        // returns -1, and slots filled before the failure keep their new bytes.
+                        // characters throws. The catch then puts the former configuration back,
+                        // and the method returns -1.
                         for (int i = 0; i < 19; i++)
                         {
                             // The cast keeps only the low byte of each char.
@@ -157,6 +163,7 @@ namespace ValneTro
             }
             catch
             {
+                parentForm.u8BusConfig = u8BusConfigBefore_l;
             }
 
             return ret;

@@ -48,7 +48,7 @@ namespace ValneTro.Tests
         /// Debug_USB: answers the order's dialog, checks the order's RequestPanel radio and the
         /// address radio and clicks "Send Request!".
         /// </summary>
-        private static void Send(App app, int order, int address)
+        private static void Send(App app, int order, int address, string busConfig = "VTS-2024-0001-00012\nVTS-2024-0001-S0212")
         {
             if (order == 3)
             {
@@ -66,7 +66,7 @@ namespace ValneTro.Tests
             {
                 DialogWatcher.Expect("BusConfig_Form", f =>
                 {
-                    Priv.Get<RichTextBox>(f, "richTextBox2").Text = "VTS-2024-0001-00012\nVTS-2024-0001-S0212";
+                    Priv.Get<RichTextBox>(f, "richTextBox2").Text = busConfig;
                     Priv.Get<Button>(f, "button1").PerformClick();
                 });
             }
@@ -227,6 +227,22 @@ namespace ValneTro.Tests
                 }
                 Assert.DoesNotContain(unexpected, text);
                 Assert.DoesNotContain("nicht implementiert", text);
+            }
+        }
+
+        [Fact]
+        public void BusConfigWithAShortLineIsNotTakenAndSaysSo()
+        {
+            using (var device = new Device())
+            using (var app = new App())
+            {
+                Open(app, "Debug_USB");
+                Send(app, 24, 223);
+                byte[] read = (byte[])app.Get<byte[]>("u8BusConfig").Clone();
+                Send(app, 25, 223, "VTS-2024-0001-00012\nVTS-2024");
+                Assert.Equal(read, app.Get<byte[]>("u8BusConfig"));
+                Assert.Contains("Fehler in BusConfigFromRichTextBoxes()", Text(app, "receivedDataRichTextBox"));
+                Assert.DoesNotContain("order 25 ", device.Log);
             }
         }
 
